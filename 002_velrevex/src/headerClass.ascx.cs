@@ -1,0 +1,123 @@
+using System;
+using System.Configuration;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Data.OleDb;
+
+namespace velrevex
+{
+	/// <summary>
+	///		headerClass 的摘要说明。
+	/// </summary>
+	public class headerClass : System.Web.UI.UserControl
+	{
+		public int	CID;
+		public int  classid;
+		
+		public string WebName;
+		public string WebUrl;
+		public string WebLogo;
+		public string WebEmail;
+		public string CAddress;
+		public string CTel;
+		public string CQQ;
+		public string Webcopyright;   
+
+        /// <summary>
+        /// Runs the two navigation queries only on the first request, so postbacks skip the
+        /// database.
+        /// </summary>
+        private void Page_Load(object sender, System.EventArgs e)
+        {
+            // 在此处放置用户代码以初始化页面
+            if (!IsPostBack)
+            {
+                Naviget();
+                Naviget001();
+            }
+        }
+        #region  导航条
+        /// <summary>
+        /// Builds the single "channel home" link to ListChannel.aspx; sqlStr stays null when the ID
+        /// matches no Channel row.
+        /// </summary>
+        public string Naviget001()
+        {
+            // Convert.ToInt32 turns a missing ID into 0, which matches no channel, and throws
+            // FormatException on text that is not a number.
+            int id = Convert.ToInt32(Request.QueryString["ID"]);
+            string dbp = ConfigurationSettings.AppSettings["dbPath"];
+            // The dbPath setting is a virtual path; MapPath resolves it to the physical database
+            // file.
+            string DBPath = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
+            OleDbConnection objConnection = new OleDbConnection(DBPath);
+            objConnection.Open();
+            string sqlStr = null;
+            string SQL = "select * from Channel where ChannelID=" + id;
+            OleDbCommand Comm = new OleDbCommand(SQL, objConnection);
+            OleDbDataReader objDataReader = Comm.ExecuteReader();
+            String strResult = "栏目首页";
+            while (objDataReader.Read())
+            {
+                string channelName = (string)objDataReader["ChannelName"];
+                // The channel id comes from the row, not the query string, and the caption is the
+                // same fixed text on every call.
+                sqlStr += "  |  " + "<a class=Na href='ListChannel.aspx?id=" + objDataReader["ChannelID"] + "'>" + strResult + "</a>";
+            }
+            objDataReader.Close();
+            objConnection.Close();
+            return sqlStr;
+        }
+        /// <summary>
+        /// Builds one ListClass.aspx link per Class row of the channel, each preceded by "  |  ",
+        /// so the first link also starts with a separator.
+        /// </summary>
+        public string Naviget()
+        {
+            int id = Convert.ToInt32(Request.QueryString["ID"]);
+            string dbp = ConfigurationSettings.AppSettings["dbPath"];
+            string DBPath = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
+            OleDbConnection objConnection = new OleDbConnection(DBPath);
+            objConnection.Open();
+            string sqlStr = null;
+            string SQL = "select * from Class  where ChannelID=" + id;
+            OleDbCommand Comm = new OleDbCommand(SQL, objConnection);
+            OleDbDataReader objDataReader = Comm.ExecuteReader();
+            while (objDataReader.Read())
+            {
+                sqlStr += "  |  " + "<a class=Na href='ListClass.aspx?id=" + objDataReader["ChannelID"] + "&classID=" + objDataReader["ClassID"] + "'>" + objDataReader["ClassName"] + "</a>";
+            }
+            objDataReader.Close();
+            objConnection.Close();
+            return sqlStr;
+        }
+        #endregion
+
+        #region Web 窗体设计器生成的代码
+        /// <summary>
+        /// Without InitializeComponent the Load handler is never attached and neither bar is
+        /// filled.
+        /// </summary>
+        override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN:该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+            this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,80 @@
+namespace velrevex
+{
+using System;
+using System.Web;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using System.Data.OleDb;
+using jmail;
+using System.Configuration;
+	/// <summary>
+	///		Summary description for headersoftview.
+	/// </summary>
+public class headersoftview : System.Web.UI.UserControl
+	{
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// Built only on first load; a postback skips the query.
+			if(!IsPostBack)
+			Naviget();
+		}
+
+		public string Naviget()
+		{
+
+			string dbP=ConfigurationSettings.AppSettings["dbPath"];
+			string strDB="Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbP);
+			OleDbConnection mydb=new OleDbConnection(strDB);
+
+          
+				mydb.Open();
+
+				// Stays null when no channel matches; every link then gets a leading "  |  "
+				// separator.
+				string sta=null;
+
+			// Lists soft channels flagged neither picture nor photo; the movie flag is not tested.
+			string sql="select * from Channel where issoft=true and ispic=false and isphoto=false" ;
+
+				OleDbCommand sqlCommand = new OleDbCommand(sql,mydb);
+
+				OleDbDataReader myda=sqlCommand.ExecuteReader();
+			
+
+				while(myda.Read())
+				{
+			
+					   sta+="  |  ";
+
+						sta=sta+"<a class=Na href='listChanelSoft.aspx?id="+myda["ChannelID"]+"'>"+Server.HtmlEncode(Convert.ToString(myda["ChannelName"]))+"</a>";
+				}
+
+				myda.Close();
+				mydb.Close();
+
+				return sta;
+	
+	
+		}
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		///		设计器支持所需的方法 - 不要使用代码编辑器修改
+		///		此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Load += new System.EventHandler(this.Page_Load);
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,133 @@
+using System;
+using System.Configuration;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+using System.Data.OleDb;
+using DX;
+namespace vote.admin
+{
+	/// <summary>
+	/// Admin_EditGonGao 的摘要说明。
+	/// </summary>
+	public class Admin_EditGonGao : System.Web.UI.Page
+	{
+		protected System.Web.UI.WebControls.Label Label1;
+		protected System.Web.UI.WebControls.TextBox Title;
+		protected System.Web.UI.WebControls.TextBox zuozhe;
+		protected System.Web.UI.WebControls.TextBox Addtime;
+		protected System.Web.UI.WebControls.Button Submit;
+		public   int CID;
+		protected DXControls.DXTB GonGao;
+		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
+		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator2;
+		protected System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator3;
+
+		private void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+			if (Session["flag"]==null || Session["flag"].ToString()=="false")
+			{
+				Response.Redirect("../login.aspx");
+			}
+			if(!IsPostBack)
+			CDataBind();
+		}
+
+		private void CDataBind()
+		{
+			int useridnum=Convert.ToInt32(Request.QueryString["ID"].Trim());
+			string dbPath=ConfigurationSettings.AppSettings["dbPath"];			
+			string strCon = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
+			OleDbConnection myConn=new OleDbConnection(strCon);
+			try
+			{
+				myConn.Open();
+				string myconnSelect="select ID,Title,GonGao,zuozhe,Addtime from GonGao where ID="+useridnum+"";
+				OleDbCommand myCommandSelete=new OleDbCommand(myconnSelect,myConn);
+				OleDbDataReader dr=myCommandSelete.ExecuteReader();
+				if(dr.Read())
+				{
+					Title.Text=dr["Title"].ToString();
+					GonGao.Text=dr["GonGao"].ToString();
+					zuozhe.Text=dr["zuozhe"].ToString();
+					Addtime.Text=dr["Addtime"].ToString().Substring(0,8);
+					dr.Close();
+				}
+				else
+				{
+					Response.Write("对不起，请先填加公告");
+				}
+			
+			}
+			catch(Exception ex)
+			{
+				Response.Write(ex.ToString());
+			}
+			finally
+			{
+				myConn.Close();
+			}
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+			this.Submit.Click += new System.EventHandler(this.Submit_Click);
+			this.Load += new System.EventHandler(this.Page_Load);
+
+		}
+		#endregion
+
+		private void Submit_Click(object sender, System.EventArgs e)
+		{
+			string dbPath=ConfigurationSettings.AppSettings["dbPath"];			
+			string strCon = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
+			OleDbConnection myConn=new OleDbConnection(strCon);
+			try{
+				int useridnum=Convert.ToInt32(Request.QueryString["ID"].Trim());
+				myConn.Open();				
+				string myConnEdit=""
+					+"Update "
+					+" GonGao set "
+					+"Title=?,"
+					+"GonGao=?,"
+					+"zuozhe=?,"
+					+"Addtime=?"
+					+" where ID="+useridnum+"" 
+					+"";
+
+				OleDbCommand myEdit=new OleDbCommand(myConnEdit,myConn);
+				myEdit.Parameters.Add(new OleDbParameter("@Title",Title.Text));
+				myEdit.Parameters.Add(new OleDbParameter("@GonGao",GonGao.Text==null ? "" : GonGao.Text));
+				myEdit.Parameters.Add(new OleDbParameter("@zuozhe",zuozhe.Text));
+				myEdit.Parameters.Add(new OleDbParameter("@Addtime",Addtime.Text));
+				myEdit.ExecuteNonQuery();
+				
+				Response.Write("<script>alert('公告成功更新');</script>");
+			}
+			catch(Exception ex)
+			{
+				Response.Write(ex.ToString());
+			}
+			finally{
+					myConn.Close();
+			}	
+		}
+	}
+}
