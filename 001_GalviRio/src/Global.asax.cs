@@ -14,6 +14,7 @@ namespace GalviRio {
         }
 
         protected void Application_EndRequest(Object sender,EventArgs e){
+            Application.UnLock();
         }
 
         protected void Session_End(Object sender,EventArgs e){

@@ -1,0 +1,136 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Enterprise.Tests;
+
+// Starts the real host with the start script on a free loopback port, from fresh databases.
+public class HostFixture : IDisposable
+{
+	public static readonly string Root = FindRoot();
+	public readonly int Port;
+	readonly Process host;
+
+	public HostFixture() : this(null) { }
+
+	internal HostFixture(string apps)
+	{
+		foreach (var part in new[] { "002_velrevex/src", "003_vote/src" })
+		{
+			var dir = Path.Combine(Root, part);
+			if (!Directory.Exists(dir)) continue;
+			foreach (var f in Directory.EnumerateFiles(dir, "*", SearchOption.AllDirectories))
+				if (f.EndsWith(".mdb", StringComparison.OrdinalIgnoreCase)) File.Delete(f);
+		}
+		Port = FreePort();
+		var psi = new ProcessStartInfo(Path.Combine(Root, "start")) { WorkingDirectory = Root, RedirectStandardOutput = true, RedirectStandardError = true };
+		psi.Environment["PORT"] = Port.ToString();
+		if (apps != null) psi.Environment["APPS"] = apps;
+		host = Process.Start(psi);
+		host.OutputDataReceived += (s, e) => { };
+		host.ErrorDataReceived += (s, e) => { };
+		host.BeginOutputReadLine();
+		host.BeginErrorReadLine();
+		using var client = new HttpClient { Timeout = TimeSpan.FromSeconds(60) };
+		var until = DateTime.Now.AddMinutes(3);
+		while (true)
+		{
+			if (host.HasExited) throw new Exception("the start script stopped");
+			try
+			{
+				var r = client.GetAsync(Url("/GalviRio/ChatWebService.asmx")).Result;
+				if (r.StatusCode == HttpStatusCode.OK) break;
+			}
+			catch (Exception) { }
+			if (DateTime.Now > until) throw new TimeoutException("host did not answer");
+			Thread.Sleep(500);
+		}
+	}
+
+	public string Url(string path) => "http://127.0.0.1:" + Port + path;
+
+	public Browser Browser() => new Browser(this);
+
+	public void Dispose()
+	{
+		try { host.Kill(true); host.WaitForExit(10000); } catch (Exception) { }
+	}
+
+	static int FreePort()
+	{
+		var l = new TcpListener(IPAddress.Loopback, 0);
+		l.Start();
+		int port = ((IPEndPoint)l.LocalEndpoint).Port;
+		l.Stop();
+		return port;
+	}
+
+	static string FindRoot()
+	{
+		var dir = AppContext.BaseDirectory;
+		while (!File.Exists(Path.Combine(dir, "Enterprise.sln"))) dir = Path.GetDirectoryName(dir);
+		return dir;
+	}
+}
+
+[CollectionDefinition("host")]
+public class HostCollection : ICollectionFixture<HostFixture> { }
+
+// A browser with its own cookies: GET a page, post its form back with the hidden fields.
+public class Browser
+{
+	readonly HostFixture host;
+	public readonly HttpClient Client;
+	public string Body;
+	public Uri Location;
+	public HttpStatusCode Status;
+
+	public Browser(HostFixture host)
+	{
+		this.host = host;
+		Client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { Timeout = TimeSpan.FromSeconds(100) };
+	}
+
+	public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, host.Url(path)));
+
+	public string Post(string path, IEnumerable<KeyValuePair<string, string>> fields) =>
+		Send(new HttpRequestMessage(HttpMethod.Post, host.Url(path)) { Content = new FormUrlEncodedContent(fields) });
+
+	public string Post(string path, HttpContent content) =>
+		Send(new HttpRequestMessage(HttpMethod.Post, host.Url(path)) { Content = content });
+
+	// Posts the current page's form back: its hidden fields, then the given fields (a button's name among them).
+	public string PostBack(params string[] nameValues)
+	{
+		var fields = HiddenFields(Body);
+		for (int i = 0; i < nameValues.Length; i += 2)
+		{
+			fields.RemoveAll(f => f.Key == nameValues[i]);
+			fields.Add(new KeyValuePair<string, string>(nameValues[i], nameValues[i + 1]));
+		}
+		return Post(Location.PathAndQuery, fields);
+	}
+
+	public static List<KeyValuePair<string, string>> HiddenFields(string html)
+	{
+		var list = new List<KeyValuePair<string, string>>();
+		foreach (Match m in Regex.Matches(html, "<input[^>]*type=\"hidden\"[^>]*>", RegexOptions.IgnoreCase))
+		{
+			var name = Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value;
+			var value = Regex.Match(m.Value, "value=\"([^\"]*)\"").Groups[1].Value;
+			list.Add(new KeyValuePair<string, string>(name, WebUtility.HtmlDecode(value)));
+		}
+		return list;
+	}
+
+	string Send(HttpRequestMessage request)
+	{
+		var response = Client.Send(request);
+		Status = response.StatusCode;
+		Location = response.RequestMessage.RequestUri;
+		Body = response.Content.ReadAsStringAsync().Result;
+		return Body;
+	}
+}
