@@ -13,9 +13,7 @@ public class HostFixture : IDisposable
 	public readonly int Port;
 	readonly Process host;
 
-	public HostFixture() : this(null) { }
-
-	internal HostFixture(string apps)
+	public HostFixture()
 	{
 		foreach (var part in new[] { "002_velrevex/src", "003_vote/src" })
 		{
@@ -25,10 +23,22 @@ public class HostFixture : IDisposable
 				if (f.EndsWith(".mdb", StringComparison.OrdinalIgnoreCase)) File.Delete(f);
 		}
 		Port = FreePort();
+		host = Start(null, "/GalviRio/ChatWebService.asmx");
+	}
+
+	// A second host serving other applications (vpath:folder/,...) on the given port.
+	internal HostFixture(string apps, int port, string probe)
+	{
+		Port = port;
+		host = Start(apps, probe);
+	}
+
+	Process Start(string apps, string probe)
+	{
 		var psi = new ProcessStartInfo(Path.Combine(Root, "start")) { WorkingDirectory = Root, RedirectStandardOutput = true, RedirectStandardError = true };
 		psi.Environment["PORT"] = Port.ToString();
 		if (apps != null) psi.Environment["APPS"] = apps;
-		host = Process.Start(psi);
+		var host = Process.Start(psi);
 		host.OutputDataReceived += (s, e) => { };
 		host.ErrorDataReceived += (s, e) => { };
 		host.BeginOutputReadLine();
@@ -40,13 +50,14 @@ public class HostFixture : IDisposable
 			if (host.HasExited) throw new Exception("the start script stopped");
 			try
 			{
-				var r = client.GetAsync(Url("/GalviRio/ChatWebService.asmx")).Result;
+				var r = client.GetAsync(Url(probe)).Result;
 				if (r.StatusCode == HttpStatusCode.OK) break;
 			}
 			catch (Exception) { }
 			if (DateTime.Now > until) throw new TimeoutException("host did not answer");
 			Thread.Sleep(500);
 		}
+		return host;
 	}
 
 	public string Url(string path) => "http://127.0.0.1:" + Port + path;
@@ -58,7 +69,7 @@ public class HostFixture : IDisposable
 		try { host.Kill(true); host.WaitForExit(10000); } catch (Exception) { }
 	}
 
-	static int FreePort()
+	internal static int FreePort()
 	{
 		var l = new TcpListener(IPAddress.Loopback, 0);
 		l.Start();
