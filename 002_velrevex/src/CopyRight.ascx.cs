@@ -23,10 +23,8 @@ namespace velrevex
 		/// </summary>
 		private void Page_Load(object sender, System.EventArgs e)
 		{	
-			if(!this.IsPostBack)
-			{
-				CopyRightA();
-			}
+			// Read on postbacks too: the strings are not kept in ViewState, so a pager postback showed an empty footer.
+			CopyRightA();
 		}
 		private void CopyRightA()
 		{

@@ -82,9 +82,16 @@ namespace velrevex
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.haha.PageChanged += new PageChangedEventHandler(haha_PageChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 
 		}
 		#endregion
+
+		private void haha_PageChanged(object src,PageChangedEventArgs e)
+		{
+			haha.CurrentPageIndex=e.NewPageIndex;
+			BindGrid();
+		}
 	}
 }

@@ -51,7 +51,7 @@ namespace velrevex
 			{
 				Soft_Name.Text=objReader["Movie_Name"].ToString();
 				Movie_Name.Text=objReader["Movie_Name"].ToString();
-				Image2.ImageUrl="admin/loadmoviepic/"+objReader["Movie_loadpic"]+"";
+				Image2.ImageUrl="Admin/loadmoviepic/"+objReader["Movie_loadpic"]+"";
 				Movie_zujiao.Text=objReader["Movie_zujiao"].ToString();
 				Movie_daoyan.Text=objReader["Movie_daoyan"].ToString();
 				Movie_language.Text=objReader["Movie_language"].ToString();

@@ -58,7 +58,7 @@ namespace velrevex
 					Soft_Name.Text=softview["Soft_Name"].ToString();
 					Soft_daxiao.Text=softview["Soft_daxiao"].ToString();
 					Image1.ImageUrl="img/Star"+softview["Soft_star"]+".gif";
-					Image2.ImageUrl="admin/uploadpic/"+softview["Soft_uploadpic"]+"";
+					Image2.ImageUrl="Admin/uploadpic/"+softview["Soft_uploadpic"]+"";
 					Soft_admin.Text=softview["Soft_admin"].ToString();
 					Soft_language.Text=softview["Soft_language"].ToString();
 					Soft_huanjin.Text=softview["Soft_huanjin"].ToString();
@@ -66,8 +66,8 @@ namespace velrevex
 					Soft_Mail.Text="<A href=\"mailto:"+Server.HtmlEncode(Convert.ToString(softview["Soft_Mail"]))+"\">Email</a>";
 					Soft_WWW.Text="<a href=\""+LinkUrl(softview["Soft_WWW"])+"\" target=_blank>开发商主页</a>";
 					Soft_WWWtest.Text="<a href=\""+LinkUrl(softview["Soft_WWWtest"])+"\" target=_blank>程序演示</a>";
-					Soft_uploadsoft001.Text="<a href=\"admin/uploadpic/"+Server.HtmlEncode(Convert.ToString(softview["Soft_uploadsoft"]))+"\" target=_blank>北方网通</a>";
-					Soft_uploadsoft002.Text="<a href=\"admin/uploadpic/"+Server.HtmlEncode(Convert.ToString(softview["Soft_uploadsoft"]))+"\" target=_blank>南方电信</a>";
+					Soft_uploadsoft001.Text="<a href=\"Admin/uploadpic/"+Server.HtmlEncode(Convert.ToString(softview["Soft_uploadsoft"]))+"\" target=_blank>北方网通</a>";
+					Soft_uploadsoft002.Text="<a href=\"Admin/uploadpic/"+Server.HtmlEncode(Convert.ToString(softview["Soft_uploadsoft"]))+"\" target=_blank>南方电信</a>";
 
 					UpdateTime.Text=softview["UpdateTime"].ToString().Substring(0,10);
 

@@ -18,7 +18,7 @@ namespace velrevex
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			if(Session["AdminName"]==null)
-				Response.Redirect("admin/Admin_Login.aspx");
+				Response.Redirect("Admin/Admin_Login.aspx");
 			if(!this.IsPostBack)
 			{
 				this.txtName.Text="velrevex";

@@ -184,7 +184,7 @@ namespace velrevex
 			{
 				for(int d=0;d<num1.Length;d++)
 				{
-					if(this.Request.Form["check1:"+d+""]=="on")
+					if(this.Request.Form["check1$"+d+""]!=null)
 						num2[d]="1";				
 					else
 						num2[d]="0";				

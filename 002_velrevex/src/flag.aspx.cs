@@ -12,7 +12,7 @@ namespace velrevex
 	{
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if(Session["flag"]==null||Session["flag"].ToString()=="false")
+			if(Session["AdminName"]==null||Session["AdminName"].ToString()=="false")
 				Response.Redirect("login.aspx");
 		}
 

@@ -18,7 +18,7 @@ namespace velrevex
 		{
 			// 在此处放置用户代码以初始化页面
 			if (Session["AdminName"]==null)
-				Response.Redirect("Admin_Login.aspx");
+				Response.Redirect("Admin/Admin_Login.aspx");
 
 			string id= Request.QueryString["id"];
 

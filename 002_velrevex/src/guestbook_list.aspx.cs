@@ -20,7 +20,7 @@ namespace velrevex
 		{
 			// 在此处放置用户代码以初始化页面
 			if (Session["AdminName"]==null)
-				Response.Redirect("Admin_Login.aspx");
+				Response.Redirect("Admin/Admin_Login.aspx");
 			if(!this.IsPostBack)
 			{
 				OleDbConnection myConnection=new OleDbConnection("provider=Microsoft.jet.OLEDB.4.0;data Source="+this.Server.MapPath("DataBase/lyb.mdb")+";");

@@ -35,9 +35,10 @@ namespace velrevex
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
+			// The site strings are read on postbacks too (they are not kept in ViewState); the bars come back from ViewState.
+			SystemBaseDataBind();
 			if (!IsPostBack)
 			{
-				SystemBaseDataBind();
 				Naviget();
 				Naviget1();
 				Naviget2();
@@ -93,7 +94,7 @@ namespace velrevex
 			string strConnString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(strPath);
 			OleDbConnection objConn = new OleDbConnection(strConnString);
 			OleDbDataAdapter objCmd = new OleDbDataAdapter();
-			objCmd.SelectCommand = new OleDbCommand("select * from Channel where ispic=false and issoft=false and isphoto=false",objConn);
+			objCmd.SelectCommand = new OleDbCommand("select * from Channel where ispic=false and issoft=false and isphoto=false and ismovie=false",objConn);
 			//创建一个新的DataSet对象，把objCmd的记录集放入一个表名。然后绑定到DataList控件
 			DataSet dsdata = new DataSet();
 			objCmd.Fill(dsdata,"Channel");

@@ -18,7 +18,7 @@ namespace velrevex
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
-			if(Session["flag"]==null || Session["flag"].ToString()=="false")
+			if(Session["AdminName"]==null || Session["AdminName"].ToString()=="false")
 			{
 				Response.Redirect("login.aspx");
 			}

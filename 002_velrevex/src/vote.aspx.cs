@@ -130,7 +130,7 @@ namespace velrevex
 			{
 				for(int gg=0;gg<votenum.Length;gg++)
 				{
-					if(Request.Form["check1:"+gg+""]=="on")
+					if(Request.Form["check1$"+gg+""]!=null)
 						votecheck[gg]="1";
 					else
 						votecheck[gg]="0";

@@ -129,7 +129,7 @@ namespace velrevex
 			{
 				for(int gg=0;gg<votenum.Length;gg++)
 				{
-					if(Request.Form["check1:"+gg+""]=="on")
+					if(Request.Form[UniqueID+"$check1$"+gg+""]!=null)
 						votecheck[gg]="1";
 					else
 						votecheck[gg]="0";
@@ -139,7 +139,7 @@ namespace velrevex
 			{
 				if(votetype==0)
 				{
-					if(Request.Form["radio1"]==vote[i])
+					if(Request.Form[UniqueID+"$radio1"]==vote[i])
 						votenum[i]=Convert.ToString(Convert.ToInt32(votenum[i])+1);
 					votenummer+=""+votenum[i]+"|";
 				}

@@ -22,7 +22,7 @@ namespace velrevex
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			if(Session["AdminName"]==null)
-				Response.Redirect("admin/Admin_Login.aspx");
+				Response.Redirect("Admin/Admin_Login.aspx");
 				 if (!IsPostBack) bindto();
 		}
 
@@ -82,7 +82,7 @@ namespace velrevex
 		{
 				int voteid=Convert.ToInt32(Request.QueryString["voteid"].Trim());
 			string vote;
-			vote=txtvote.Text.Replace("\n","|");
+			vote=txtvote.Text.Replace("\r\n","\n").Replace("\n","|");
 			string conn="provider=Microsoft.jet.OLEDB.4.0;data Source="+Server.MapPath("vote.Mdb")+";";
 			string sql="update vote set votetitle=?,vote=?,iscmd="+RadioButtonList1.SelectedItem.Value+" where voteid="+voteid;
 			

@@ -20,7 +20,7 @@ namespace velrevex
 		private void Page_Load(object sender, System.EventArgs e)
 		{		
 			if (Session["AdminName"]==null)
-				Response.Redirect("admin/Admin_Login.aspx");
+				Response.Redirect("Admin/Admin_Login.aspx");
 			if (!Page.IsPostBack)
 			{
 				// Count all polls once, on first load, so the pager has RecordCount before the

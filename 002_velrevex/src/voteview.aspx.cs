@@ -43,8 +43,6 @@ namespace velrevex
 			// Only the first matching row is read.
 			ratingReader.Read();
             
-			double [] yValues = new double[50];
-			string [] xValues = new string[50];
 
 	
 	
@@ -68,6 +66,8 @@ namespace velrevex
 			// example, "Yes|No" with "3|5" gives the slices Yes=3 and No=5.
 			string[] Vote=myData.Split('|');
 			string[] num=myNum.Split('|');
+			double [] yValues = new double[Vote.Length];
+			string [] xValues = new string[Vote.Length];
 			for(int i=0;i<Vote.Length;i++) 
 			{
 				yValues[i] = System.Convert.ToInt64(num[i]);
@@ -96,10 +96,10 @@ namespace velrevex
 			series.LegendToolTip = "#PERCENT";
 
 			//Add href clickable area to the pie slice
-			series.Href = "voteview.aspx?pointIndex=#INDEX";
+			series.Href = "voteview.aspx?voteid="+s+"&pointIndex=#INDEX";
 			// Dundas puts each point's index, counting from 0, in place of #INDEX, so a click
 			// reloads this page with the slice to explode.
-			series.LegendHref = "voteview.aspx?pointIndex=#INDEX";
+			series.LegendHref = "voteview.aspx?voteid="+s+"&pointIndex=#INDEX";
 
 			//Show chart title
 			Chart1.Title=myTitle;

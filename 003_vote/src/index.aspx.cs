@@ -55,7 +55,7 @@ namespace vote
 				for(int i=0;i<sArray.Length;i++)
 				{
 					RadioButtonList1.Items.Add(sArray[i]);
-
+					votecount=votecount+Convert.ToInt32(sArray1[i]);
 				}
 				//系统控件命名
 				RadioButtonList1.ID="radio1"; 
@@ -134,7 +134,7 @@ namespace vote
 			{
 				for(int j=0;j<s2.Length;j++)
 				{
-					if(Request.Form["check1:"+ j + ""]=="on")
+					if(Request.Form["check1$"+ j + ""]!=null)  //ASP.NET 2.0+ posts a ticked item as check1$j with its text
 						s3[j]="1";
 					else
 						s3[j]="0";

@@ -86,7 +86,7 @@ namespace vote
 
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
-			Response.Redirect("vote.aspx");
+			Response.Redirect("index.aspx");
 		}
 
 		#region Web 窗体设计器生成的代码

@@ -85,7 +85,7 @@ namespace vote
             string connString;
             string sqlstr;
             // This reverses bindto: the lines "Yes" and "No" are saved as "Yes|No".
-            string voteText = txtvote.Text.Replace("\n", "|");
+            string voteText = txtvote.Text.Trim().Replace("\r\n", "\n").Replace("\n", "|");
             connString = "provider=Microsoft.jet.OLEDB.4.0;data Source=" + Server.MapPath("vote.Mdb") + ";";
             OleDbConnection myConn;
             OleDbCommand myComm;

@@ -69,6 +69,14 @@ namespace vote
             BindToDataGrid();
         }
 
+        private void DataGrid1_ItemDataBound(object sender, DataGridItemEventArgs e)
+        {
+            if (e.Item.ItemType == ListItemType.Item || e.Item.ItemType == ListItemType.AlternatingItem)
+            {
+                ((LinkButton)e.Item.Cells[2].Controls[0]).Attributes.Add("onclick", "return confirm('确认删除吗?');");
+            }
+        }
+
         private void DataGrid1_PageIndexChanged(object source, DataGridPageChangedEventArgs e)
         {
             // The grid does not page by itself; the new index takes effect only after rebinding.

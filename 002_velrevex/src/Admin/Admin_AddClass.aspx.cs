@@ -85,17 +85,19 @@ namespace velrevex.Admin
 					// in view state. Here that text is turned back into stored codes: open type is
 					// 0 for the first text and 1 otherwise. Module type is 1, 2, or 3 for anything
 					// else.
+					// Codes go to locals: the labels keep their text for the next add.
+					string ot,mt;
 					if(OpenType.Text=="原窗口打开")
-						OpenType.Text="0";
+						ot="0";
 					else 
-						OpenType.Text="1";
+						ot="1";
 
 					if(ModuleType.Text=="信息")
-						ModuleType.Text="1";
+						mt="1";
 					else if(ModuleType.Text=="下载")
-						ModuleType.Text="2";
+						mt="2";
 					else
-						ModuleType.Text="3";
+						mt="3";
 
 					// cid and pid come from Convert.ToInt32. The four ? marks are filled in the
 					// order ClassName, Readme, OpenType, ModuleType.
@@ -103,8 +105,8 @@ namespace velrevex.Admin
 					OleDbCommand cmd1=new OleDbCommand(sql1,conn);
 					cmd1.Parameters.AddWithValue("@ClassName",ClassName.Text);
 					cmd1.Parameters.AddWithValue("@Readme",ReadMe.Text);
-					cmd1.Parameters.AddWithValue("@OpenType",OpenType.Text);
-					cmd1.Parameters.AddWithValue("@ModuleType",ModuleType.Text);
+					cmd1.Parameters.AddWithValue("@OpenType",ot);
+					cmd1.Parameters.AddWithValue("@ModuleType",mt);
 					cmd1.ExecuteNonQuery();
 
 					Response.Write("<script>alert('栏目成功添加');</script>");

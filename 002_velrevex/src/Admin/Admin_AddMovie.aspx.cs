@@ -168,9 +168,8 @@ namespace velrevex.Admin
 				
 				OleDbDataReader myread;
 				myread=mycmd.ExecuteReader();
-				// Any row with the same name copies its hits, picture and flags into the form. The
-				// alert and history.go(-2) scripts only run in the browser after the response, so
-				// this method still goes on to the insert below with the copied values.
+				// Any row with the same name copies its hits, picture and flags into the form, alerts
+				// and returns, so the movie is not inserted again.
 				while (myread.Read())
 				{
 					txthot.Text=myread["hits"].ToString();
@@ -186,6 +185,7 @@ namespace velrevex.Admin
 						RadioButtonList2.Items[1].Selected=true;
 					Response.Write("<script>alert('此影片已添加过');</script>");
 					Response.Write("<script>history.go(-2);</script>");
+					return;
 				}
 				myread.Close();
 				// i starts at 0 because each request gets a new page object. Hot gives 10 hits.

@@ -168,16 +168,15 @@ namespace velrevex.Admin
 
 				string sql;
 				//判断是否该信息是否添加过
-				sql="select ArticleID,iscmd,ishot,ispic,uploadpic from Article where Title=?";
+				sql="select ArticleID,iscmd,ishot,ispic,uploadpic,Hits from Article where Title=?";
 				
 				OleDbCommand mycmd=new OleDbCommand(sql,conn);
 				mycmd.Parameters.Add(new OleDbParameter("@Title",Title.Text));
 				
 				OleDbDataReader myread;
 				myread=mycmd.ExecuteReader();
-				// A matching title copies the picture, hits and flags into the form. The scripts
-				// written here run only in the browser after the response, so the insert below
-				// still runs with the copied values.
+				// A matching title copies the picture, hits and flags into the form, alerts and
+				// returns, so the article is not inserted again.
 				while (myread.Read())
 				{
 					// A null uploadpic column cannot be cast to string and ends in the catch
@@ -198,6 +197,7 @@ namespace velrevex.Admin
 						RadioButtonList3.Items[1].Selected=true;
 					Response.Write("<script>alert('此信息已添加过');</script>");
 					Response.Write("<script>history.go(-2);</script>");
+					return;
 				}
 				myread.Close();
 				// i starts at 0 on each request. Hot gives 10 hits. Otherwise txthot is used, so

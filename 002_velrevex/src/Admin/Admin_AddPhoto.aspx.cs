@@ -152,6 +152,7 @@ namespace velrevex.Admin
                             RadioButtonList2.Items[1].Selected=true;
                         Response.Write("<script>alert('此信息已添加过');</script>");
                         Response.Write("<script>history.go(-2);</script>");
+                        return;
                     }
 					dr.Close();
 					if( RadioButtonList2.SelectedItem.Value=="1")

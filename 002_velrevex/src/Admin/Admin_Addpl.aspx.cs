@@ -63,7 +63,7 @@ namespace velrevex.Admin
 			try
 			{
 				myCn.Open();
-					string pltime=System.DateTime.Now.ToString().Substring(0,8);
+					string pltime=System.DateTime.Now.ToShortDateString();
 					zuozhe.Text=pltime;
 					string cmdSql="insert into pl (plname,plcontent,pltime,plface)values (?,?,?,"+face+")";//保存到数据库的插入查询语句 
 					OleDbCommand mycmd=new OleDbCommand(cmdSql,myCn);

@@ -46,7 +46,7 @@ namespace velrevex.Admin
 					Title.Text = rdr["Title"].ToString();
 					Editor1.Text = rdr["GonGao"].ToString();
 					zuozhe.Text = rdr["zuozhe"].ToString();
-					Addtime.Text = rdr["Addtime"].ToString().Substring(0,8);
+					Addtime.Text = Convert.ToDateTime(rdr["Addtime"]).ToShortDateString();
 					rdr.Close();
 				}
 				else

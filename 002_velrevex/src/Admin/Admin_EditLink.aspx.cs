@@ -76,6 +76,7 @@ namespace velrevex.Admin
 				jianjie.Text=myReader["jianjie"].ToString();
 				ClassName=myReader["name"].ToString();
 				ChannelID_Temp=(int)myReader["id"];
+				ChannelID.SelectedValue=ChannelID_Temp.ToString();
 				myReader.Close();
 			}
 			else

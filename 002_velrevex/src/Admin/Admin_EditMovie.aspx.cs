@@ -58,17 +58,15 @@ namespace velrevex.Admin
 				if(myReader.Read())
 				{
 					Movie_Name.Text=myReader["Movie_Name"].ToString();
-			DropDownList1.SelectedItem.Value=myReader["Movie_Address"].ToString();
+			DropDownList1.SelectedValue=myReader["Movie_Address"].ToString();
 					Movie_zujiao.Text=myReader["Movie_zujiao"].ToString();
 					Movie_daoyan.Text=myReader["Movie_daoyan"].ToString();
 					Movie_one.Text=myReader["Movie_one"].ToString();
 					Movie_two.Text=myReader["Movie_two"].ToString();
 					Movie_download.Text=myReader["Movie_download"].ToString();
-					DropDownList2.SelectedItem.Value=myReader["Movie_language"].ToString();
+					DropDownList2.SelectedValue=myReader["Movie_language"].ToString();
 					Movie_loadpic.Text=myReader["Movie_loadpic"].ToString();
 					Editor1.Text=myReader["Movie_Content"].ToString();
-					RadioButtonList1.SelectedItem.Value=myReader["iscmd"].ToString();
-					RadioButtonList2.SelectedItem.Value=myReader["ishot"].ToString();
 					txthot.Text=myReader["hits"].ToString();
 					if((bool)myReader["iscmd"])
 						RadioButtonList1.Items[0].Selected=true;

@@ -52,7 +52,7 @@ namespace velrevex.Admin
                 {	
                     Title.Text = myDataReader["plname"].ToString();
                     Editor1.Text = myDataReader["plcontent"].ToString();
-                    zuozhe.Text = myDataReader["pltime"].ToString().Substring(0,8);
+                    zuozhe.Text = Convert.ToDateTime(myDataReader["pltime"]).ToShortDateString();
 
                     myDataReader.Close();
                 }

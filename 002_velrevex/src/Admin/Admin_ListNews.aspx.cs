@@ -73,6 +73,7 @@ namespace velrevex.Admin
 		/// </summary>
 		private void InitializeComponent()
 		{    
+			this.haha.PageChanged += new Wuqi.Webdiyer.PageChangedEventHandler(this.haha_PageChanged);
 			this.Load += new System.EventHandler(this.Page_Load);
 		}
 		#endregion

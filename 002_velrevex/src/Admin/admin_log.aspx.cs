@@ -63,13 +63,15 @@ namespace velrevex.Admin
 			if(MyDataView==null)
 			{
 				DataSet MyDataSet=new DataSet();
-				FileStream myFileStream=new FileStream(Server.MapPath("LoginMsg.xml"),FileMode.Open,FileAccess.Read);
+				// Admin_Login appends text lines to the logfile: one row per line.
+				FileStream myFileStream=new FileStream(Server.MapPath(System.Configuration.ConfigurationSettings.AppSettings["logfile"]),FileMode.Open,FileAccess.Read);
 				StreamReader myStreamReader=new StreamReader(myFileStream);
-				MyDataSet.ReadXml(myStreamReader);
+				MyDataSet.Tables.Add().Columns.Add("登录记录");
+				while(myStreamReader.Peek()>=0) MyDataSet.Tables[0].Rows.Add(new object[]{myStreamReader.ReadLine()});
 				myFileStream.Close();
 				MyDataView=new DataView(MyDataSet.Tables[0]);
 
-				Cache.Insert("MyData",MyDataView,new CacheDependency(Server.MapPath("LoginMsg.xml")));
+				Cache.Insert("MyData",MyDataView,new CacheDependency(Server.MapPath(System.Configuration.ConfigurationSettings.AppSettings["logfile"])));
 			}
 
 			DataGrid1.DataSource=MyDataView;

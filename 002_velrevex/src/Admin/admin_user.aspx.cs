@@ -15,8 +15,8 @@ namespace velrevex.Admin
 	
 		private void Page_Load(object sender, System.EventArgs e)
 		{
-			if (Session["flag"]==null||Session["flag"].ToString()=="false")
-				Response.Redirect("login.aspx");
+			if (Session["AdminName"]==null)
+				Response.Redirect("Admin_Login.aspx");
 			if(!this.IsPostBack)
 			{
 				string username=Server.UrlDecode(Request.QueryString["username"].ToString());

@@ -71,7 +71,7 @@ namespace velrevex.Admin
 			objWrite.Write(Editor1.Text);
 
 			objWrite.Close();
-			Response.Write("<script>alert('更新成功');location.href='admin_template.aspx';</script>");
+			Response.Write("<script>alert('更新成功');location.href='velrevex001.aspx';</script>");
 		}
 
 	}

@@ -61,9 +61,12 @@ namespace Dundas.Charting.WebControl.Samples
             series.ToolTip = "#VALX: #VAL{} 人投票";
             series.LegendToolTip = "#PERCENT";
             // Each slice and legend entry links back here with its own index in place of #INDEX.
-            series.Href = "voteview.aspx?pointIndex=#INDEX";
-            series.LegendHref = "voteview.aspx?pointIndex=#INDEX";
+            series.Href = "voteview.aspx?voteid=" + voteId + "&pointIndex=#INDEX";
+            series.LegendHref = "voteview.aspx?voteid=" + voteId + "&pointIndex=#INDEX";
             Chart1.Title = title;
+            // Only the poll's options are bound, not all 50 slots.
+            Array.Resize(ref labels, options.Length);
+            Array.Resize(ref values, options.Length);
             series.Points.DataBindXY(labels, new IEnumerable[] { values });
 
             // An index outside the point range is ignored; a non-numeric one throws in int.Parse.

@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="velrevex.EliteNews" %>
+<b>推荐文章</b><br>
+<%=GetElite()%>

@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="velrevex.ListNews" %>
+<b><a href="ListChannel.aspx?id=29">新闻中心</a></b><br>
+<%=GetNewsList()%>

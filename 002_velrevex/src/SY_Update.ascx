@@ -1,0 +1,3 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="velrevex.updatenews" %>
+<b>最新更新</b><br>
+<%=Getupdatenews()%>

@@ -1,0 +1,2 @@
+<%@ Control Language="C#" AutoEventWireup="false" Inherits="velrevex.heardChannelPic" %>
+<a class=Na href="default.aspx">网站首页</a><%= Naviget001() %><%= Naviget() %>

@@ -1,0 +1,329 @@
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Enterprise.Tests;
+
+// 002_velrevex back office, part one (issue 7): login, shell, log, search, template, channels, classes, news.
+[Collection("host")]
+public class VelrevexAdminTests
+{
+	readonly HostFixture host;
+	public VelrevexAdminTests(HostFixture host) { this.host = host; }
+
+	const string Admin = "/velrevex/Admin/";
+
+	static string Unique(string name) => name + Guid.NewGuid().ToString("N").Substring(0, 6);
+
+	Browser LoggedIn()
+	{
+		var b = host.Browser();
+		VelrevexLogin.LogIn(b);
+		return b;
+	}
+
+	string Site(string path) => host.Browser().Get("/velrevex/" + path);
+
+	static string Attr(string tag, string name) => WebUtility.HtmlDecode(Regex.Match(tag, "\\b" + name + "=\"([^\"]*)\"").Groups[1].Value);
+
+	// The form as a browser posts it: hidden and text inputs, checked radios, selected options, text areas.
+	static List<KeyValuePair<string, string>> Form(string html, string[] nameValues)
+	{
+		var list = Browser.HiddenFields(html);
+		foreach (Match m in Regex.Matches(html, "<input[^>]*>"))
+		{
+			var type = Attr(m.Value, "type");
+			if (type == "text" || type == "password" || type == "radio" && m.Value.Contains("checked=\"checked\""))
+				list.Add(new(Attr(m.Value, "name"), Attr(m.Value, "value")));
+		}
+		foreach (Match m in Regex.Matches(html, "<select name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+		{
+			var opt = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+			if (!opt.Success) opt = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\"");
+			if (opt.Success) list.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(opt.Groups[1].Value)));
+		}
+		foreach (Match m in Regex.Matches(html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline))
+			list.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
+		for (int i = 0; i < nameValues.Length; i += 2)
+		{
+			list.RemoveAll(f => f.Key == nameValues[i]);
+			list.Add(new(nameValues[i], nameValues[i + 1]));
+		}
+		return list;
+	}
+
+	// Posts the current page's whole form with the given fields changed (a button's name among them).
+	static string Submit(Browser b, params string[] nameValues) => b.Post(b.Location.PathAndQuery, Form(b.Body, nameValues));
+
+	// The same as multipart/form-data with one file.
+	static string Upload(Browser b, string fileField, string fileName, params string[] nameValues)
+	{
+		var content = new MultipartFormDataContent();
+		foreach (var f in Form(b.Body, nameValues)) content.Add(new StringContent(f.Value), f.Key);
+		content.Add(new ByteArrayContent(new byte[] { 0x47, 0x49, 0x46, 0x38, 0x39, 0x61, 1, 0, 1, 0 }), fileField, fileName);
+		return b.Post(b.Location.PathAndQuery, content);
+	}
+
+	static bool Eventually(Func<bool> check)
+	{
+		for (int i = 0; i < 40; i++, Thread.Sleep(250))
+			if (check()) return true;
+		return false;
+	}
+
+	static string Alert(string body) => Regex.Match(body, "alert\\('([^']*)'\\)").Groups[1].Value;
+
+	// Opens a paged list and moves through its pager until the text shows up.
+	static string FindInList(Browser b, string page, string text)
+	{
+		b.Get(Admin + page);
+		for (int p = 2; !b.Body.Contains(text) && b.Body.Contains("__doPostBack(&#39;haha&#39;,&#39;" + p + "&#39;)"); p++)
+			b.PostBack("__EVENTTARGET", "haha", "__EVENTARGUMENT", p.ToString());
+		Assert.Contains(text, b.Body);
+		return b.Body;
+	}
+
+	static string Key(string body, string page, string key, string rowText)
+	{
+		var row = Regex.Match(body, "<tr>((?:(?!</tr>).)*" + Regex.Escape(rowText) + "(?:(?!</tr>).)*)</tr>", RegexOptions.Singleline).Groups[1].Value;
+		return Regex.Match(row, page + ".aspx\\?" + key + "=(\\d+)").Groups[1].Value;
+	}
+
+	[Fact]
+	public void LoginOpensTheBackOfficeWrongPasswordStaysLogoutEndsIt()
+	{
+		var b = host.Browser();
+		b.Get(Admin + "Admin_ListNews.aspx");
+		Assert.EndsWith("/Admin/Admin_Login.aspx", b.Location.AbsolutePath);
+		b.PostBack("Textbox1", VelrevexLogin.Name, "password", "wrong", "Submit.x", "5", "Submit.y", "5");
+		Assert.EndsWith("/Admin/Admin_Login.aspx", b.Location.AbsolutePath);
+		Assert.Contains("name=\"Textbox1\"", b.Body);
+
+		VelrevexLogin.LogIn(b);
+		foreach (var page in new[] { "Admin_AddNews.aspx", "Admin_ListChannel.aspx", "Admin_AddPhoto.aspx", "Admin_ListUser.aspx",
+			"Admin_ADD_gontel_gg.aspx", "admin_listpl.aspx", "../votelist.aspx", "../voteedit.aspx?voteid=", "../guestbook_list.aspx", "../backup.aspx" })
+			Assert.Contains("href=\"" + page, b.Body);
+
+		b.Get(Admin + "Admin_logout.aspx");
+		Assert.EndsWith("/velrevex/default.aspx", b.Location.AbsolutePath);
+		b.Get(Admin + "Admin_index.aspx");
+		Assert.EndsWith("/Admin/Admin_Login.aspx", b.Location.AbsolutePath);
+	}
+
+	[Fact]
+	public void LoginLogShowsEachLogin()
+	{
+		const string line = "使用合法用户名:" + VelrevexLogin.Name + "登陆成功";
+		var b = LoggedIn();
+		int before = Regex.Matches(b.Get(Admin + "admin_log.aspx"), line).Count;
+		Assert.True(before >= 1, b.Body);
+		LoggedIn();
+		// the page caches the log until the file changes; the host sees the change a moment later
+		Assert.True(Eventually(() => Regex.Matches(b.Get(Admin + "admin_log.aspx"), line).Count > before), b.Body);
+	}
+
+	[Fact]
+	public void SearchBoxFindsNewsByTitleOrContentAndRefusesBadKeywords()
+	{
+		var b = LoggedIn();
+		b.PostBack("Search$key_word", "世界博览会", "Search$search_type", "0", "Search$Button1", "搜索新闻");
+		Assert.EndsWith("/Admin/admin_search.aspx", b.Location.AbsolutePath);
+		Assert.Contains("国际新闻：世界博览会开幕", b.Body);
+		Assert.DoesNotContain("国内新闻第2条", b.Body);
+
+		// the results page has the box too: search the content
+		Submit(b, "key_word", "今日开幕", "search_type", "1", "Button1", "搜索新闻");
+		Assert.Contains("search_type=1", b.Location.Query);
+		Assert.Contains("Admin_EditNews.aspx?ArticleID=12\"", b.Body);
+		Assert.DoesNotContain("ArticleID=1\"", b.Body);
+
+		b.Get(Admin + "Admin_index.aspx");
+		b.PostBack("Search$key_word", "a,b", "Search$search_type", "0", "Search$Button1", "搜索新闻");
+		Assert.EndsWith("/Admin/Admin_index.aspx", b.Location.AbsolutePath);
+		Assert.Contains("关键字不能含有%或,</span>", b.Body);
+		b.Get(Admin + "admin_search.aspx?keyword=x&search_type=0");
+		Submit(b, "key_word", "a b", "Button1", "搜索新闻");
+		Assert.Contains("keyword=x&", b.Location.Query);
+	}
+
+	[Fact]
+	public void TemplateEditorLoadsAndSavesTheHomePage()
+	{
+		var file = Path.Combine(HostFixture.Root, "002_velrevex/src/default.aspx");
+		var original = File.ReadAllBytes(file);
+		try
+		{
+			var b = LoggedIn();
+			b.Get(Admin + "velrevex001.aspx");
+			Submit(b, "Button1", "获取模板");
+			Assert.Equal("获取成功", Alert(b.Body));
+			var text = Form(b.Body, new string[0]).Single(f => f.Key == "Editor1").Value;
+			Assert.Contains("Inherits=\"velrevex._default\"", text);
+
+			var mark = Unique("<!-- template ") + " -->";
+			Submit(b, "Editor1", text + mark, "Button2", "保存模板");
+			Assert.Contains("alert('更新成功');location.href='velrevex001.aspx'", b.Body);
+			var home = host.Browser();
+			// the host recompiles the page once it sees the file change
+			Assert.True(Eventually(() => home.Get("/velrevex/default.aspx").Contains(mark)), home.Body);
+			Assert.Equal(HttpStatusCode.OK, home.Status);
+		}
+		finally { File.WriteAllBytes(file, original); }
+	}
+
+	[Fact]
+	public void ChannelsAddListEditDeleteShowOnTheChannelBar()
+	{
+		var b = LoggedIn();
+		var name = Unique("频道");
+		string[] add = { "ChannelName", name, "ReadMe", "说明", "OpenType", "0", "ModuleType", "1", "Button1", "添加频道" };
+		b.Get(Admin + "Admin_AddChannel.aspx");
+		Assert.Equal("频道成功添加", Alert(Submit(b, add)));
+		b.Get(Admin + "Admin_AddChannel.aspx");
+		Assert.Equal("此频道已存在", Alert(Submit(b, add)));
+		Assert.Contains(name, Site("default.aspx"));
+
+		var list = FindInList(b, "Admin_ListChannel.aspx", name);
+		Assert.Single(Regex.Matches(list, name));
+		var id = Key(list, "Admin_EditChannel", "ChannelID", name);
+		Assert.Equal(id, Key(list, "Admin_DeleteChannel", "ChannelID", name));
+
+		var renamed = Unique("改名");
+		b.Get(Admin + "Admin_EditChannel.aspx?ChannelID=" + id);
+		Assert.Contains("value=\"" + name + "\"", b.Body);
+		Assert.Equal("频道修改成功", Alert(Submit(b, "ChannelName", renamed, "Button1", "修改频道")));
+		var home = Site("default.aspx");
+		Assert.Contains(renamed, home);
+		Assert.DoesNotContain(name, home);
+
+		Assert.Equal("删除成功", Alert(b.Get(Admin + "Admin_DeleteChannel.aspx?ChannelID=" + id)));
+		Assert.DoesNotContain(renamed, Site("default.aspx"));
+	}
+
+	// Adds a class under channel 14 (下载资讯: opens in the same window, 信息) and returns the page.
+	static string AddClass(Browser b, string name)
+	{
+		if (!b.Location.AbsolutePath.EndsWith("Admin_AddClass.aspx"))
+		{
+			b.Get(Admin + "Admin_AddClass.aspx");
+			Submit(b, "__EVENTTARGET", "ChannelID", "ChannelID", "14");
+			Assert.Contains("<option value=\"2\">一级栏目</option>", b.Body);
+		}
+		Submit(b, "ClassName", name, "ReadMe", "r", "Submit", "添加栏目");
+		Assert.Equal("栏目成功添加", Alert(b.Body));
+		return b.Body;
+	}
+
+	[Fact]
+	public void ClassesAddListEditDeleteShowOnTheChannelsClassLinks()
+	{
+		var b = LoggedIn();
+		var name = Unique("栏目");
+		b.Get(Admin + "Admin_AddClass.aspx");
+		Submit(b, "__EVENTTARGET", "ChannelID", "ChannelID", "29");
+		Assert.Contains("<span id=\"ModuleType\">信息</span>", b.Body);
+		AddClass(b, name);
+		Assert.Equal("此栏目已存在", Alert(Submit(b, "ClassName", name, "Submit", "添加栏目")));
+		var links = Site("ListChannel.aspx?id=29");
+		var id = Regex.Match(links, "ListClass.aspx\\?id=29&classID=(\\d+)'>" + name + "<").Groups[1].Value;
+		Assert.NotEqual("", id);
+
+		var list = FindInList(b, "Admin_ListClass.aspx", name);
+		Assert.Single(Regex.Matches(list, name));
+		Assert.Equal(id, Key(list, "Admin_EditClass", "ClassID", name));
+		Assert.Equal(id, Key(list, "Admin_DeleteClass", "ClassID", name));
+
+		var renamed = Unique("改名栏目");
+		b.Get(Admin + "Admin_EditClass.aspx?ClassID=" + id);
+		Assert.Equal("栏目修改成功", Alert(Submit(b, "ClassName", renamed, "Submit", "修改栏目")));
+		links = Site("ListChannel.aspx?id=29");
+		Assert.Contains(">" + renamed + "<", links);
+		Assert.DoesNotContain(name, links);
+
+		Assert.Equal("栏目成功删除", Alert(b.Get(Admin + "Admin_DeleteClass.aspx?ClassID=" + id)));
+		Assert.DoesNotContain(renamed, Site("ListChannel.aspx?id=29"));
+	}
+
+	[Fact]
+	public void SecondClassAddedInARowKeepsTheChannelsTypes()
+	{
+		var b = LoggedIn();
+		string first = Unique("一"), second = Unique("二");
+		AddClass(b, first);
+		AddClass(b, second);
+		var id = Regex.Match(Site("ListChannel.aspx?id=14"), "classID=(\\d+)'>" + second + "<").Groups[1].Value;
+		b.Get(Admin + "Admin_EditClass.aspx?ClassID=" + id);
+		Assert.Contains("<span id=\"OpenType\">原窗口打开</span>", b.Body);
+		Assert.Contains("<span id=\"ModuleType\">信息</span>", b.Body);
+	}
+
+	[Fact]
+	public void NewsAddWithPictureListEditDeleteShowOnTheSite()
+	{
+		var b = LoggedIn();
+		var title = Unique("新闻标题");
+		b.Get(Admin + "Admin_AddNews.aspx");
+		Submit(b, "__EVENTTARGET", "ChannelID", "ChannelID", "29");
+		Assert.Contains("<option value=\"4\">国际新闻</option>", b.Body);
+		var picture = Unique("pic") + ".gif";
+		Upload(b, "File1", picture, "ParentID", "4", "Button2", "上传图片");
+		Assert.Contains("src=\"uploadpic/" + picture + "\"", b.Body);
+		Assert.Equal(HttpStatusCode.OK, host.Browser().Client.GetAsync(host.Url(Admin + "uploadpic/" + picture)).Result.StatusCode);
+
+		string[] fields = { "ParentID", "4", "Title", title, "Intro", "简介", "Author", "作者甲", "MY_Email", "a@b.cn", "CopyFrom", "本站",
+			"MY_Site", "http://www.example.com/", "Inputer", "admin", "MY_QQ", "12345", "RadioButtonList1", "1", "RadioButtonList2", "0",
+			"RadioButtonList3", "1", "txthot", "7", "Editor1", "<p>新闻正文 body</p>", "Button1", "添加新闻" };
+		Assert.Equal("新闻成功添加", Alert(Submit(b, fields)));
+		Assert.Equal(picture, Form(b.Body, new string[0]).Single(f => f.Key == "TextBox1").Value);
+		Assert.Equal("此信息已添加过", Alert(Submit(b, fields)));
+
+		var found = b.Get(Admin + "admin_search.aspx?keyword=" + Uri.EscapeDataString(title) + "&search_type=0");
+		Assert.Single(Regex.Matches(found, title));
+		var id = Key(found, "Admin_EditNews", "ArticleID", title);
+		var list = b.Get(Admin + "Admin_ListNews.aspx");
+		Assert.Equal(id, Key(list, "Admin_EditNews", "ArticleID", title));
+		Assert.Equal(id, Key(list, "Admin_DeleteNews", "ArticleID", title));
+		Assert.Contains(title, Site("ListClass.aspx?id=29&classID=4"));
+		var view = Site("NewsView.aspx?ID=" + id);
+		Assert.Contains(title, view);
+		Assert.Contains("<p>新闻正文 body</p>", view);
+
+		var renamed = Unique("改过的标题");
+		b.Get(Admin + "Admin_EditNews.aspx?ArticleID=" + id);
+		Assert.Contains("value=\"" + title + "\"", b.Body);
+		Assert.Equal("信息成功更新", Alert(Submit(b, "Title", renamed, "Editor1", "<p>改过的正文</p>", "Button1", "修改新闻")));
+		view = Site("NewsView.aspx?ID=" + id);
+		Assert.Contains(renamed, view);
+		Assert.Contains("改过的正文", view);
+
+		Assert.Equal("删除成功", Alert(b.Get(Admin + "Admin_DeleteNews.aspx?ArticleID=" + id)));
+		Assert.DoesNotContain(renamed, Site("ListClass.aspx?id=29&classID=4"));
+		Assert.DoesNotContain(renamed, b.Get(Admin + "admin_search.aspx?keyword=" + Uri.EscapeDataString(renamed) + "&search_type=0"));
+	}
+
+	[Fact]
+	public void NewsListPagerMoves()
+	{
+		var b = LoggedIn();
+		var first = Regex.Matches(b.Get(Admin + "Admin_ListNews.aspx"), "Admin_EditNews.aspx\\?ArticleID=(\\d+)");
+		b.PostBack("__EVENTTARGET", "haha", "__EVENTARGUMENT", "2");
+		Assert.Contains("当前为第<font color=\"red\"><b>2</b>", b.Body);
+		var second = Regex.Matches(b.Body, "Admin_EditNews.aspx\\?ArticleID=(\\d+)");
+		Assert.NotEmpty(second);
+		Assert.True(int.Parse(second[0].Groups[1].Value) < int.Parse(first[first.Count - 1].Groups[1].Value));
+	}
+
+	[Fact]
+	public void UserGreetingTraceAndStartPageOpenWhenLoggedIn()
+	{
+		var guest = host.Browser();
+		guest.Get(Admin + "admin_user.aspx?username=admin");
+		Assert.EndsWith("/Admin/Admin_Login.aspx", guest.Location.AbsolutePath);
+
+		var b = LoggedIn();
+		Assert.Contains("<span id=\"Label2\">" + VelrevexLogin.Name + "</span>", b.Get(Admin + "admin_user.aspx?username=" + VelrevexLogin.Name));
+		Assert.Contains("系统跟踪", b.Get(Admin + "admin_trace.aspx"));
+		Assert.Contains("欢迎使用后台管理系统", b.Get(Admin + "Admin_EditC.aspx"));
+		Assert.Equal(HttpStatusCode.OK, b.Status);
+	}
+}

@@ -1,0 +1,16 @@
+using Xunit;
+
+namespace Enterprise.Tests;
+
+// Logs a browser in to the 002 back office with the seeded admin account (002_velrevex/src/DataBase/DataBase.sql).
+internal static class VelrevexLogin
+{
+	public const string Name = "admin", Password = "admin";
+
+	public static void LogIn(Browser b)
+	{
+		b.Get("/velrevex/Admin/Admin_Login.aspx");
+		b.PostBack("Textbox1", Name, "password", Password, "Submit.x", "5", "Submit.y", "5");
+		Assert.EndsWith("/Admin/Admin_index.aspx", b.Location.AbsolutePath);
+	}
+}
