@@ -113,15 +113,53 @@ public class Browser
 		Send(new HttpRequestMessage(HttpMethod.Post, host.Url(path)) { Content = content });
 
 	// Posts the current page's form back: its hidden fields, then the given fields (a button's name among them).
-	public string PostBack(params string[] nameValues)
+	public string PostBack(params string[] nameValues) => Post(Location.PathAndQuery, Merge(HiddenFields(Body), nameValues));
+
+	// Posts the current page's whole form as a browser does, with the given fields changed (a button's name among them).
+	public string Submit(params string[] nameValues) => Post(Location.PathAndQuery, Merge(FormFields(Body), nameValues));
+
+	// The same, as multipart/form-data with a small file chosen in the given file field.
+	public string Upload(string fileField, string fileName, params string[] nameValues)
 	{
-		var fields = HiddenFields(Body);
+		var content = new MultipartFormDataContent();
+		foreach (var f in Merge(FormFields(Body), nameValues)) content.Add(new StringContent(f.Value), f.Key);
+		content.Add(new ByteArrayContent(new byte[] { 0x47, 0x49, 0x46, 0x38, 0x39, 0x61, 1, 0, 1, 0 }), fileField, fileName);
+		return Post(Location.PathAndQuery, content);
+	}
+
+	static List<KeyValuePair<string, string>> Merge(List<KeyValuePair<string, string>> fields, string[] nameValues)
+	{
 		for (int i = 0; i < nameValues.Length; i += 2)
 		{
 			fields.RemoveAll(f => f.Key == nameValues[i]);
 			fields.Add(new KeyValuePair<string, string>(nameValues[i], nameValues[i + 1]));
 		}
-		return Post(Location.PathAndQuery, fields);
+		return fields;
+	}
+
+	// The form's fields as a browser posts them: hidden and text fields, text areas, the chosen option
+	// of each list, the checked radio buttons and boxes.
+	public static List<KeyValuePair<string, string>> FormFields(string html)
+	{
+		var list = new List<KeyValuePair<string, string>>();
+		string Attr(string tag, string name) => WebUtility.HtmlDecode(Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"").Groups[1].Value);
+		foreach (Match m in Regex.Matches(html, "<input[^>]*>"))
+		{
+			string type = Attr(m.Value, "type"), name = Attr(m.Value, "name");
+			if (type == "text" || type == "password" || type == "hidden")
+				list.Add(new(name, Attr(m.Value, "value")));
+			else if ((type == "radio" || type == "checkbox") && m.Value.Contains("checked"))
+				list.Add(new(name, m.Value.Contains(" value=") ? Attr(m.Value, "value") : "on"));
+		}
+		foreach (Match m in Regex.Matches(html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
+		{
+			var option = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
+			if (!option.Success) option = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\"");
+			if (option.Success) list.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(option.Groups[1].Value)));
+		}
+		foreach (Match m in Regex.Matches(html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
+			list.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "^\r?\n", ""))));
+		return list;
 	}
 
 	public static List<KeyValuePair<string, string>> HiddenFields(string html)

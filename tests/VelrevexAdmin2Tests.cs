@@ -25,55 +25,6 @@ public class VelrevexAdmin2Tests
 
 	static string Alert(string body) => Regex.Match(body, @"alert\('([^']*)'\)").Groups[1].Value;
 
-	// The form's fields as a browser posts them: hidden and text fields, text areas, the chosen option
-	// of each list, the checked radio buttons and boxes.
-	static List<KeyValuePair<string, string>> Fields(string html)
-	{
-		var list = new List<KeyValuePair<string, string>>();
-		string Attr(string tag, string name) => WebUtility.HtmlDecode(Regex.Match(tag, "\\s" + name + "=\"([^\"]*)\"").Groups[1].Value);
-		foreach (Match m in Regex.Matches(html, "<input[^>]*>"))
-		{
-			string type = Attr(m.Value, "type"), name = Attr(m.Value, "name");
-			if (type == "text" || type == "password" || type == "hidden")
-				list.Add(new(name, Attr(m.Value, "value")));
-			else if ((type == "radio" || type == "checkbox") && m.Value.Contains("checked"))
-				list.Add(new(name, m.Value.Contains(" value=") ? Attr(m.Value, "value") : "on"));
-		}
-		foreach (Match m in Regex.Matches(html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-		{
-			var option = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-			if (!option.Success) option = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\"");
-			if (option.Success) list.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(option.Groups[1].Value)));
-		}
-		foreach (Match m in Regex.Matches(html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-			list.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "^\r?\n", ""))));
-		return list;
-	}
-
-	static List<KeyValuePair<string, string>> Merge(string html, string[] nameValues)
-	{
-		var fields = Fields(html);
-		for (int i = 0; i < nameValues.Length; i += 2)
-		{
-			fields.RemoveAll(f => f.Key == nameValues[i]);
-			fields.Add(new(nameValues[i], nameValues[i + 1]));
-		}
-		return fields;
-	}
-
-	// Posts the current page's form as a browser does, with the given fields changed (a button's name among them).
-	static string Submit(Browser b, params string[] nameValues) =>
-		b.Post(b.Location.PathAndQuery, Merge(b.Body, nameValues));
-
-	// The same, as multipart with one file chosen in the given file field.
-	static string Upload(Browser b, string fileField, string fileName, params string[] nameValues)
-	{
-		var content = new MultipartFormDataContent();
-		foreach (var f in Merge(b.Body, nameValues)) content.Add(new StringContent(f.Value), f.Key);
-		content.Add(new ByteArrayContent(new byte[] { 1, 2, 3 }), fileField, fileName);
-		return b.Post(b.Location.PathAndQuery, content);
-	}
-
 	// The key in the first link to the given page that follows the given text on a list page.
 	static string Key(string html, string text, string page) =>
 		Regex.Match(html, Regex.Escape(text) + @"<.*?" + Regex.Escape(page) + @"\?\w+=(\d+)", RegexOptions.Singleline).Groups[1].Value;
@@ -86,16 +37,16 @@ public class VelrevexAdmin2Tests
 		var b = LoggedIn();
 		string name = Unique("H8" + kind);
 		b.Get(Admin + "Admin_Add" + kind + ".aspx");
-		Submit(b, "__EVENTTARGET", "ChannelID", "ChannelID", channel);
+		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", channel);
 		Assert.Contains("<option value=\"" + cls + "\">", b.Body);
-		Upload(b, "File1", name + ".jpg", "Button2", "上传图片");
+		b.Upload("File1", name + ".jpg", "Button2", "上传图片");
 		Assert.Contains("value=\"" + name + ".jpg\"", b.Body);
-		Upload(b, "File2", name + ".zip", "Button3", "上传文件");
+		b.Upload("File2", name + ".zip", "Button3", "上传文件");
 		Assert.Contains("value=\"" + name + ".zip\"", b.Body);
-		Submit(b, "ParentID", cls, "Soft_Name", name, "Soft_daxiao", "12KB", "face", "4", "RadioButtonList1", "1", "Editor1", "<p>简介</p>", "Button1", "添加");
+		b.Submit("ParentID", cls, "Soft_Name", name, "Soft_daxiao", "12KB", "face", "4", "RadioButtonList1", "1", "Editor1", "<p>简介</p>", "Button1", "添加");
 		Assert.Equal(added, Alert(b.Body));
 		// the same name again is refused and not inserted again
-		Submit(b, "Button1", "添加");
+		b.Submit("Button1", "添加");
 		Assert.Equal("此信息已添加过", Alert(b.Body));
 		Assert.DoesNotContain(added, b.Body);
 
@@ -112,7 +63,7 @@ public class VelrevexAdmin2Tests
 		Assert.Contains("value=\"" + name + "\"", b.Body);
 		Assert.Contains("value=\"" + name + ".zip\"", b.Body);
 		Assert.Matches("name=\"RadioButtonList1\" value=\"1\" checked", b.Body);
-		Submit(b, "Soft_Name", name + "改", "Button1", "修改");
+		b.Submit("Soft_Name", name + "改", "Button1", "修改");
 		Assert.Equal("信息成功更新", Alert(b.Body));
 		b.Get(Admin + "Admin_List" + kind + ".aspx");
 		Assert.Contains(name + "改", b.Body);
@@ -156,13 +107,13 @@ public class VelrevexAdmin2Tests
 		var b = LoggedIn();
 		string name = Unique("H8影片"), poster = Unique("h8poster") + ".jpg";
 		b.Get(Admin + "Admin_AddMovie.aspx");
-		Submit(b, "__EVENTTARGET", "ChannelID", "ChannelID", "34");
-		Upload(b, "File1", poster, "Button2", "上传图片");
+		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "34");
+		b.Upload("File1", poster, "Button2", "上传图片");
 		Assert.Contains("value=\"" + poster + "\"", b.Body);
-		Submit(b, "ParentID", "11", "Movie_Name", name, "DropDownList1", "香港", "DropDownList2", "粤语", "Movie_zujiao", "甲", "Movie_daoyan", "乙",
+		b.Submit("ParentID", "11", "Movie_Name", name, "DropDownList1", "香港", "DropDownList2", "粤语", "Movie_zujiao", "甲", "Movie_daoyan", "乙",
 			"Movie_one", "m1.wmv", "RadioButtonList1", "1", "RadioButtonList2", "0", "txthot", "5", "Editor1", "<p>剧情</p>", "Button1", "添加");
 		Assert.Equal("影片成功添加", Alert(b.Body));
-		Submit(b, "Button1", "添加");
+		b.Submit("Button1", "添加");
 		Assert.Equal("此影片已添加过", Alert(b.Body));
 
 		b.Get(Admin + "Admin_ListMovie.aspx");
@@ -182,7 +133,7 @@ public class VelrevexAdmin2Tests
 			Assert.Contains("<option selected=\"selected\" value=\"粤语\">", b.Body);
 			Assert.Matches("name=\"RadioButtonList1\" value=\"1\" checked", b.Body);
 			Assert.Matches("name=\"RadioButtonList2\" value=\"0\" checked", b.Body);
-			Submit(b, "Movie_zujiao", "甲丙", "Button1", "修改");
+			b.Submit("Movie_zujiao", "甲丙", "Button1", "修改");
 			Assert.Equal("影片成功更新", Alert(b.Body));
 		}
 		site.Get("/velrevex/MovieView.aspx?ID=" + id);
@@ -198,7 +149,7 @@ public class VelrevexAdmin2Tests
 	string AddCategory(Browser b, string name)
 	{
 		b.Get(Admin + "Admin_linklei.aspx");
-		Submit(b, "TextBox1", name, "Button1", "添加");
+		b.Submit("TextBox1", name, "Button1", "添加");
 		Assert.Equal("分类成功添加", Alert(b.Body));
 		b.Get(Admin + "Admin_linkLeilist.aspx");
 		return Key(b.Body, name, "Admin_linkleiEdit.aspx");
@@ -207,7 +158,7 @@ public class VelrevexAdmin2Tests
 	void AddLink(Browser b, string category, string site)
 	{
 		b.Get(Admin + "Admin_Addlink.aspx");
-		Submit(b, "ChannelID", category, "sitename", site, "dizhi", "http://h8.example/", "logo", "img/h8.gif", "jianjie", "简介", "Button1", "添加");
+		b.Submit("ChannelID", category, "sitename", site, "dizhi", "http://h8.example/", "logo", "img/h8.gif", "jianjie", "简介", "Button1", "添加");
 		Assert.Equal("信息成功添加", Alert(b.Body));
 	}
 
@@ -227,7 +178,7 @@ public class VelrevexAdmin2Tests
 
 		b.Get(Admin + "Admin_EditLink.aspx?linkid=" + id);
 		Assert.Contains("<option selected=\"selected\" value=\"" + cid + "\">", b.Body);
-		Submit(b, "sitename", site + "改", "Button1", "修改");
+		b.Submit("sitename", site + "改", "Button1", "修改");
 		Assert.Equal("链接成功更新", Alert(b.Body));
 		b.Get(Admin + "Admin_ListLink.aspx");
 		Assert.Contains(site + "改</td><td>" + category, b.Body);
@@ -246,7 +197,7 @@ public class VelrevexAdmin2Tests
 		var cid = AddCategory(b, category);
 		b.Get(Admin + "Admin_linkleiEdit.aspx?id=" + cid);
 		Assert.Contains("value=\"" + category + "\"", b.Body);
-		Submit(b, "TextBox1", category + "改", "Button1", "修改");
+		b.Submit("TextBox1", category + "改", "Button1", "修改");
 		Assert.Equal("友情分类成功更新", Alert(b.Body));
 		b.Get(Admin + "Admin_linkLeilist.aspx");
 		Assert.Contains(category + "改", b.Body);
@@ -275,10 +226,10 @@ public class VelrevexAdmin2Tests
 		var b = LoggedIn();
 		string name = Unique("h8user");
 		b.Get(Admin + "Admin_AddUser.aspx");
-		Submit(b, "AdminName", name, "UPassword", "pw1", "UserName", "测试员", "Purview", "2", "Sex", "女", "Tel", "123", "Address", "北京", "Submit", "添加");
+		b.Submit("AdminName", name, "UPassword", "pw1", "UserName", "测试员", "Purview", "2", "Sex", "女", "Tel", "123", "Address", "北京", "Submit", "添加");
 		Assert.Equal("用户成功添加", Alert(b.Body));
 		b.Get(Admin + "Admin_AddUser.aspx");
-		Submit(b, "AdminName", name, "UPassword", "pw2", "UserName", "另一个", "Tel", "1", "Address", "上海", "Submit", "添加");
+		b.Submit("AdminName", name, "UPassword", "pw2", "UserName", "另一个", "Tel", "1", "Address", "上海", "Submit", "添加");
 		Assert.Equal("此用户已存在", Alert(b.Body));
 		Assert.True(LogsIn(name, "pw1"));
 
@@ -287,7 +238,7 @@ public class VelrevexAdmin2Tests
 		var id = Key(b.Body, name, "Admin_EditUser.aspx");
 		b.Get(Admin + "Admin_EditUser.aspx?ID=" + id);
 		Assert.Contains("普通管理员", b.Body);
-		Submit(b, "UPassword", "pw3", "Submit", "修改");
+		b.Submit("UPassword", "pw3", "Submit", "修改");
 		Assert.Equal("用户资料修改成功", Alert(b.Body));
 		Assert.True(LogsIn(name, "pw3"));
 		b.Get(Admin + "Admin_ListUser.aspx");
@@ -308,7 +259,7 @@ public class VelrevexAdmin2Tests
 		foreach (var name in names)
 		{
 			b.Get(Admin + "Admin_Addpl.aspx");
-			Submit(b, "Title", name, "zuozhe", Today, "face", "2", "Editor1", "说" + name, "Submit", "添加");
+			b.Submit("Title", name, "zuozhe", Today, "face", "2", "Editor1", "说" + name, "Submit", "添加");
 			Assert.Equal("评论成功添加", Alert(b.Body));
 		}
 		var home = host.Browser();
@@ -320,7 +271,7 @@ public class VelrevexAdmin2Tests
 		var ticks = new List<string>();
 		foreach (var name in names.Take(2))
 			ticks.AddRange(new[] { Regex.Match(b.Body, "name=\"([^\"]*selects)\"[^<]*<span[^>]*>\\d+</span>\\s*</td><td>" + name).Groups[1].Value, "on" });
-		Submit(b, ticks.Concat(new[] { "deleteall", "删除所选" }).ToArray());
+		b.Submit(ticks.Concat(new[] { "deleteall", "删除所选" }).ToArray());
 		Assert.Equal("评论删除成功", Alert(b.Body));
 		b.Get(Admin + "admin_listpl.aspx");
 		Assert.DoesNotContain(names[0], b.Body);
@@ -329,7 +280,7 @@ public class VelrevexAdmin2Tests
 
 		b.Get(Admin + "Admin_Editpl.aspx?ID=" + id);
 		Assert.Contains("value=\"" + Today + "\"", b.Body);
-		Submit(b, "Title", names[2] + "改", "Submit", "修改");
+		b.Submit("Title", names[2] + "改", "Submit", "修改");
 		Assert.Equal("评论成功更新", Alert(b.Body));
 		b.Get(Admin + "admin_listpl.aspx");
 		Assert.Contains(names[2] + "改</td><td>" + Today + "</td>", b.Body);
@@ -346,7 +297,7 @@ public class VelrevexAdmin2Tests
 		var b = LoggedIn();
 		string title = Unique("H8公告");
 		b.Get(Admin + "Admin_GonGao.aspx");
-		Submit(b, "Title", title, "zuozhe", "H8作者", "Editor1", "<p>正文" + title + "</p>", "Submit", "添加");
+		b.Submit("Title", title, "zuozhe", "H8作者", "Editor1", "<p>正文" + title + "</p>", "Submit", "添加");
 		Assert.Equal("公告成功添加", Alert(b.Body));
 		var site = host.Browser();
 		site.Get("/velrevex/default.aspx");
@@ -359,7 +310,7 @@ public class VelrevexAdmin2Tests
 
 		b.Get(Admin + "Admin_EditGonGao.aspx?ID=" + id);
 		Assert.Contains("value=\"" + Today + "\"", b.Body);
-		Submit(b, "Title", title + "改", "Submit", "修改");
+		b.Submit("Title", title + "改", "Submit", "修改");
 		Assert.Equal("公告成功更新", Alert(b.Body));
 		b.Get(Admin + "Admin_ListGonGao.aspx");
 		Assert.Contains(title + "改</td><td>H8作者</td><td>" + Today + "</td>", b.Body);
@@ -375,22 +326,22 @@ public class VelrevexAdmin2Tests
 	{
 		var b = LoggedIn();
 		b.Get(Admin + "Admin_EditSystemBase.aspx");
-		var saved = Fields(b.Body).Where(f => !f.Key.StartsWith("__")).SelectMany(f => new[] { f.Key, f.Value }).ToArray();
+		var saved = Browser.FormFields(b.Body).Where(f => !f.Key.StartsWith("__")).SelectMany(f => new[] { f.Key, f.Value }).ToArray();
 		string webName = saved[Array.IndexOf(saved, "WebName") + 1];
 
 		b.Get(Admin + "Admin_AddSystemBase.aspx");
-		Submit(b, "WebName", webName, "WebUrl", "http://h8.example/", "WebLogo", "img/logo.gif", "Submit", "添加");
+		b.Submit("WebName", webName, "WebUrl", "http://h8.example/", "WebLogo", "img/logo.gif", "Submit", "添加");
 		Assert.EndsWith("/Admin/Admin_EditSystemBase.aspx", b.Location.AbsolutePath);
 		Assert.Contains("value=\"" + webName + "\"", b.Body);
 		b.Get(Admin + "Admin_AddSystemBase.aspx");
-		Submit(b, "WebName", Unique("H8站名"), "WebUrl", "http://h8.example/", "WebLogo", "img/logo.gif", "Submit", "添加");
+		b.Submit("WebName", Unique("H8站名"), "WebUrl", "http://h8.example/", "WebLogo", "img/logo.gif", "Submit", "添加");
 		Assert.Equal("信息成功添加", Alert(b.Body));
 
 		string name = Unique("H8网站"), copyright = Unique("H8版权");
 		b.Get(Admin + "Admin_EditSystemBase.aspx");
 		try
 		{
-			Submit(b, "WebName", name, "Webcopyright", copyright, "Submit", "修改");
+			b.Submit("WebName", name, "Webcopyright", copyright, "Submit", "修改");
 			Assert.Equal("网站信息修改成功", Alert(b.Body));
 			var home = host.Browser();
 			home.Get("/velrevex/default.aspx");
@@ -400,7 +351,7 @@ public class VelrevexAdmin2Tests
 		finally
 		{
 			b.Get(Admin + "Admin_EditSystemBase.aspx");
-			Submit(b, saved.Concat(new[] { "Submit", "修改" }).ToArray());
+			b.Submit(saved.Concat(new[] { "Submit", "修改" }).ToArray());
 		}
 	}
 
@@ -410,7 +361,7 @@ public class VelrevexAdmin2Tests
 		var b = LoggedIn();
 		string intro = "<p><b>" + Unique("H8简介") + "</b></p>";
 		b.Get(Admin + "Admin_ADD_gontel_gg.aspx");
-		Submit(b, "Editor1", intro, "Submit", "更新");
+		b.Submit("Editor1", intro, "Submit", "更新");
 		Assert.Equal("个人资料更新成功", Alert(b.Body));
 		b.Get(Admin + "Admin_ADD_gontel_gg.aspx");
 		Assert.Contains(WebUtility.HtmlEncode(intro), b.Body);

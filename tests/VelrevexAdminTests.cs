@@ -24,45 +24,6 @@ public class VelrevexAdminTests
 
 	string Site(string path) => host.Browser().Get("/velrevex/" + path);
 
-	static string Attr(string tag, string name) => WebUtility.HtmlDecode(Regex.Match(tag, "\\b" + name + "=\"([^\"]*)\"").Groups[1].Value);
-
-	// The form as a browser posts it: hidden and text inputs, checked radios, selected options, text areas.
-	static List<KeyValuePair<string, string>> Form(string html, string[] nameValues)
-	{
-		var list = Browser.HiddenFields(html);
-		foreach (Match m in Regex.Matches(html, "<input[^>]*>"))
-		{
-			var type = Attr(m.Value, "type");
-			if (type == "text" || type == "password" || type == "radio" && m.Value.Contains("checked=\"checked\""))
-				list.Add(new(Attr(m.Value, "name"), Attr(m.Value, "value")));
-		}
-		foreach (Match m in Regex.Matches(html, "<select name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
-		{
-			var opt = Regex.Match(m.Groups[2].Value, "<option selected=\"selected\" value=\"([^\"]*)\"");
-			if (!opt.Success) opt = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\"");
-			if (opt.Success) list.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(opt.Groups[1].Value)));
-		}
-		foreach (Match m in Regex.Matches(html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>\r?\n?(.*?)</textarea>", RegexOptions.Singleline))
-			list.Add(new(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value)));
-		for (int i = 0; i < nameValues.Length; i += 2)
-		{
-			list.RemoveAll(f => f.Key == nameValues[i]);
-			list.Add(new(nameValues[i], nameValues[i + 1]));
-		}
-		return list;
-	}
-
-	// Posts the current page's whole form with the given fields changed (a button's name among them).
-	static string Submit(Browser b, params string[] nameValues) => b.Post(b.Location.PathAndQuery, Form(b.Body, nameValues));
-
-	// The same as multipart/form-data with one file.
-	static string Upload(Browser b, string fileField, string fileName, params string[] nameValues)
-	{
-		var content = new MultipartFormDataContent();
-		foreach (var f in Form(b.Body, nameValues)) content.Add(new StringContent(f.Value), f.Key);
-		content.Add(new ByteArrayContent(new byte[] { 0x47, 0x49, 0x46, 0x38, 0x39, 0x61, 1, 0, 1, 0 }), fileField, fileName);
-		return b.Post(b.Location.PathAndQuery, content);
-	}
 
 	static bool Eventually(Func<bool> check)
 	{
@@ -132,7 +93,7 @@ public class VelrevexAdminTests
 		Assert.DoesNotContain("国内新闻第2条", b.Body);
 
 		// the results page has the box too: search the content
-		Submit(b, "key_word", "今日开幕", "search_type", "1", "Button1", "搜索新闻");
+		b.Submit("key_word", "今日开幕", "search_type", "1", "Button1", "搜索新闻");
 		Assert.Contains("search_type=1", b.Location.Query);
 		Assert.Contains("Admin_EditNews.aspx?ArticleID=12\"", b.Body);
 		Assert.DoesNotContain("ArticleID=1\"", b.Body);
@@ -142,7 +103,7 @@ public class VelrevexAdminTests
 		Assert.EndsWith("/Admin/Admin_index.aspx", b.Location.AbsolutePath);
 		Assert.Contains("关键字不能含有%或,</span>", b.Body);
 		b.Get(Admin + "admin_search.aspx?keyword=x&search_type=0");
-		Submit(b, "key_word", "a b", "Button1", "搜索新闻");
+		b.Submit("key_word", "a b", "Button1", "搜索新闻");
 		Assert.Contains("keyword=x&", b.Location.Query);
 	}
 
@@ -155,13 +116,13 @@ public class VelrevexAdminTests
 		{
 			var b = LoggedIn();
 			b.Get(Admin + "velrevex001.aspx");
-			Submit(b, "Button1", "获取模板");
+			b.Submit("Button1", "获取模板");
 			Assert.Equal("获取成功", Alert(b.Body));
-			var text = Form(b.Body, new string[0]).Single(f => f.Key == "Editor1").Value;
+			var text = Browser.FormFields(b.Body).Single(f => f.Key == "Editor1").Value;
 			Assert.Contains("Inherits=\"velrevex._default\"", text);
 
 			var mark = Unique("<!-- template ") + " -->";
-			Submit(b, "Editor1", text + mark, "Button2", "保存模板");
+			b.Submit("Editor1", text + mark, "Button2", "保存模板");
 			Assert.Contains("alert('更新成功');location.href='velrevex001.aspx'", b.Body);
 			var home = host.Browser();
 			// the host recompiles the page once it sees the file change
@@ -178,9 +139,9 @@ public class VelrevexAdminTests
 		var name = Unique("频道");
 		string[] add = { "ChannelName", name, "ReadMe", "说明", "OpenType", "0", "ModuleType", "1", "Button1", "添加频道" };
 		b.Get(Admin + "Admin_AddChannel.aspx");
-		Assert.Equal("频道成功添加", Alert(Submit(b, add)));
+		Assert.Equal("频道成功添加", Alert(b.Submit(add)));
 		b.Get(Admin + "Admin_AddChannel.aspx");
-		Assert.Equal("此频道已存在", Alert(Submit(b, add)));
+		Assert.Equal("此频道已存在", Alert(b.Submit(add)));
 		Assert.Contains(name, Site("default.aspx"));
 
 		var list = FindInList(b, "Admin_ListChannel.aspx", name);
@@ -191,7 +152,7 @@ public class VelrevexAdminTests
 		var renamed = Unique("改名");
 		b.Get(Admin + "Admin_EditChannel.aspx?ChannelID=" + id);
 		Assert.Contains("value=\"" + name + "\"", b.Body);
-		Assert.Equal("频道修改成功", Alert(Submit(b, "ChannelName", renamed, "Button1", "修改频道")));
+		Assert.Equal("频道修改成功", Alert(b.Submit("ChannelName", renamed, "Button1", "修改频道")));
 		var home = Site("default.aspx");
 		Assert.Contains(renamed, home);
 		Assert.DoesNotContain(name, home);
@@ -206,10 +167,10 @@ public class VelrevexAdminTests
 		if (!b.Location.AbsolutePath.EndsWith("Admin_AddClass.aspx"))
 		{
 			b.Get(Admin + "Admin_AddClass.aspx");
-			Submit(b, "__EVENTTARGET", "ChannelID", "ChannelID", "14");
+			b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "14");
 			Assert.Contains("<option value=\"2\">一级栏目</option>", b.Body);
 		}
-		Submit(b, "ClassName", name, "ReadMe", "r", "Submit", "添加栏目");
+		b.Submit("ClassName", name, "ReadMe", "r", "Submit", "添加栏目");
 		Assert.Equal("栏目成功添加", Alert(b.Body));
 		return b.Body;
 	}
@@ -220,10 +181,10 @@ public class VelrevexAdminTests
 		var b = LoggedIn();
 		var name = Unique("栏目");
 		b.Get(Admin + "Admin_AddClass.aspx");
-		Submit(b, "__EVENTTARGET", "ChannelID", "ChannelID", "29");
+		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "29");
 		Assert.Contains("<span id=\"ModuleType\">信息</span>", b.Body);
 		AddClass(b, name);
-		Assert.Equal("此栏目已存在", Alert(Submit(b, "ClassName", name, "Submit", "添加栏目")));
+		Assert.Equal("此栏目已存在", Alert(b.Submit("ClassName", name, "Submit", "添加栏目")));
 		var links = Site("ListChannel.aspx?id=29");
 		var id = Regex.Match(links, "ListClass.aspx\\?id=29&classID=(\\d+)'>" + name + "<").Groups[1].Value;
 		Assert.NotEqual("", id);
@@ -235,7 +196,7 @@ public class VelrevexAdminTests
 
 		var renamed = Unique("改名栏目");
 		b.Get(Admin + "Admin_EditClass.aspx?ClassID=" + id);
-		Assert.Equal("栏目修改成功", Alert(Submit(b, "ClassName", renamed, "Submit", "修改栏目")));
+		Assert.Equal("栏目修改成功", Alert(b.Submit("ClassName", renamed, "Submit", "修改栏目")));
 		links = Site("ListChannel.aspx?id=29");
 		Assert.Contains(">" + renamed + "<", links);
 		Assert.DoesNotContain(name, links);
@@ -263,19 +224,19 @@ public class VelrevexAdminTests
 		var b = LoggedIn();
 		var title = Unique("新闻标题");
 		b.Get(Admin + "Admin_AddNews.aspx");
-		Submit(b, "__EVENTTARGET", "ChannelID", "ChannelID", "29");
+		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "29");
 		Assert.Contains("<option value=\"4\">国际新闻</option>", b.Body);
 		var picture = Unique("pic") + ".gif";
-		Upload(b, "File1", picture, "ParentID", "4", "Button2", "上传图片");
+		b.Upload("File1", picture, "ParentID", "4", "Button2", "上传图片");
 		Assert.Contains("src=\"uploadpic/" + picture + "\"", b.Body);
 		Assert.Equal(HttpStatusCode.OK, host.Browser().Client.GetAsync(host.Url(Admin + "uploadpic/" + picture)).Result.StatusCode);
 
 		string[] fields = { "ParentID", "4", "Title", title, "Intro", "简介", "Author", "作者甲", "MY_Email", "a@b.cn", "CopyFrom", "本站",
 			"MY_Site", "http://www.example.com/", "Inputer", "admin", "MY_QQ", "12345", "RadioButtonList1", "1", "RadioButtonList2", "0",
 			"RadioButtonList3", "1", "txthot", "7", "Editor1", "<p>新闻正文 body</p>", "Button1", "添加新闻" };
-		Assert.Equal("新闻成功添加", Alert(Submit(b, fields)));
-		Assert.Equal(picture, Form(b.Body, new string[0]).Single(f => f.Key == "TextBox1").Value);
-		Assert.Equal("此信息已添加过", Alert(Submit(b, fields)));
+		Assert.Equal("新闻成功添加", Alert(b.Submit(fields)));
+		Assert.Equal(picture, Browser.FormFields(b.Body).Single(f => f.Key == "TextBox1").Value);
+		Assert.Equal("此信息已添加过", Alert(b.Submit(fields)));
 
 		var found = b.Get(Admin + "admin_search.aspx?keyword=" + Uri.EscapeDataString(title) + "&search_type=0");
 		Assert.Single(Regex.Matches(found, title));
@@ -291,7 +252,7 @@ public class VelrevexAdminTests
 		var renamed = Unique("改过的标题");
 		b.Get(Admin + "Admin_EditNews.aspx?ArticleID=" + id);
 		Assert.Contains("value=\"" + title + "\"", b.Body);
-		Assert.Equal("信息成功更新", Alert(Submit(b, "Title", renamed, "Editor1", "<p>改过的正文</p>", "Button1", "修改新闻")));
+		Assert.Equal("信息成功更新", Alert(b.Submit("Title", renamed, "Editor1", "<p>改过的正文</p>", "Button1", "修改新闻")));
 		view = Site("NewsView.aspx?ID=" + id);
 		Assert.Contains(renamed, view);
 		Assert.Contains("改过的正文", view);
