@@ -90,7 +90,7 @@ public class VelrevexHomeTests
 		// recommendation away in the back office so that the single-choice poll 1 is shown.
 		var admin = host.Browser();
 		VelrevexLogin.LogIn(admin);
-		Recommend(admin, false);
+		VelrevexPollGuestbookTests.Recommend(admin, 2, false);
 		try
 		{
 			var before = Results();
@@ -106,17 +106,8 @@ public class VelrevexHomeTests
 		}
 		finally
 		{
-			Recommend(admin, true);
+			VelrevexPollGuestbookTests.Recommend(admin, 2, true);
 		}
-	}
-
-	// Sets poll 2's recommendation through voteedit.aspx, keeping its title and options.
-	static void Recommend(Browser admin, bool on)
-	{
-		admin.Get("/velrevex/voteedit.aspx?voteid=2");
-		admin.PostBack("txttitle", "您喜欢本站的哪些栏目？（可多选）", "txtvote", "新闻\n图片\n软件\n电影",
-			"RadioButtonList1", on ? "1" : "0", "Button1", "保存");
-		Assert.Equal(HttpStatusCode.OK, admin.Status);
 	}
 
 	[Fact]

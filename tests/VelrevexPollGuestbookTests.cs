@@ -25,7 +25,7 @@ public class VelrevexPollGuestbookTests
 	}
 
 	// Saves a poll on voteedit.aspx as it stands, recommended or not (the newest recommended poll is the current one).
-	static void Recommend(Browser b, int voteid, bool on)
+	internal static void Recommend(Browser b, int voteid, bool on)
 	{
 		b.Get("/velrevex/voteedit.aspx?voteid=" + voteid);
 		var title = WebUtility.HtmlDecode(Regex.Match(b.Body, "value=\"([^\"]*)\"[^>]*name=\"txttitle\"").Groups[1].Value);
