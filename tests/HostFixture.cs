@@ -11,6 +11,8 @@ public class HostFixture : IDisposable
 {
 	public static readonly string Root = FindRoot();
 	public readonly int Port;
+	// The charset the host's first answer names: a browser reads the Chinese right only with it.
+	public string Charset;
 	readonly Process host;
 
 	public HostFixture()
@@ -51,6 +53,7 @@ public class HostFixture : IDisposable
 			try
 			{
 				var r = client.GetAsync(Url(probe)).Result;
+				Charset = r.Content.Headers.ContentType?.CharSet;
 				if (r.StatusCode == HttpStatusCode.OK) break;
 			}
 			catch (Exception) { }
@@ -149,7 +152,10 @@ public class Browser
 			if (type == "text" || type == "password" || type == "hidden")
 				list.Add(new(name, Attr(m.Value, "value")));
 			else if ((type == "radio" || type == "checkbox") && m.Value.Contains("checked"))
+			{
+				if (type == "radio") list.RemoveAll(f => f.Key == name);
 				list.Add(new(name, m.Value.Contains(" value=") ? Attr(m.Value, "value") : "on"));
+			}
 		}
 		foreach (Match m in Regex.Matches(html, "<select[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</select>", RegexOptions.Singleline))
 		{

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Enterprise.Tests;
@@ -29,7 +30,7 @@ public class LinkedChatTests
 			ChatTests.CallService(a, "EnterRoom", "NickName", ann, "Room", "lobby");
 			var (_, reply) = ChatTests.CallService(b, "EnterRoom", "NickName", bob, "Room", "lobby");
 			Assert.Contains("<string>" + ann + "</string>", reply);
-			Assert.Contains(bob + " has joined.", ChatTests.CallService(a, "GetMessages", "NickName", ann).Item2);
+			Assert.Single(Regex.Matches(ChatTests.CallService(a, "GetMessages", "NickName", ann).Item2, bob + " has joined."));
 			ChatTests.CallService(a, "SendMessage", "NickName", ann, "Msg", "hi from A", "Room", "lobby", "toNickName", "");
 			Assert.Contains(ann + " says: hi from A", ChatTests.CallService(b, "GetMessages", "NickName", bob).Item2);
 			var servers = ChatTests.CallService(a, "GetServers").Item2;

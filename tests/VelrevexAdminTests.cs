@@ -181,12 +181,13 @@ public class VelrevexAdminTests
 		var b = LoggedIn();
 		var name = Unique("栏目");
 		b.Get(Admin + "Admin_AddClass.aspx");
-		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "29");
+		// channel 13 is the first in the list, after 请选择频道
+		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "13");
 		Assert.Contains("<span id=\"ModuleType\">信息</span>", b.Body);
 		AddClass(b, name);
 		Assert.Equal("此栏目已存在", Alert(b.Submit("ClassName", name, "Submit", "添加栏目")));
-		var links = Site("ListChannel.aspx?id=29");
-		var id = Regex.Match(links, "ListClass.aspx\\?id=29&classID=(\\d+)'>" + name + "<").Groups[1].Value;
+		var links = Site("ListChannel.aspx?id=13");
+		var id = Regex.Match(links, "ListClass.aspx\\?id=13&classID=(\\d+)'>" + name + "<").Groups[1].Value;
 		Assert.NotEqual("", id);
 
 		var list = FindInList(b, "Admin_ListClass.aspx", name);
@@ -197,12 +198,12 @@ public class VelrevexAdminTests
 		var renamed = Unique("改名栏目");
 		b.Get(Admin + "Admin_EditClass.aspx?ClassID=" + id);
 		Assert.Equal("栏目修改成功", Alert(b.Submit("ClassName", renamed, "Submit", "修改栏目")));
-		links = Site("ListChannel.aspx?id=29");
+		links = Site("ListChannel.aspx?id=13");
 		Assert.Contains(">" + renamed + "<", links);
 		Assert.DoesNotContain(name, links);
 
 		Assert.Equal("栏目成功删除", Alert(b.Get(Admin + "Admin_DeleteClass.aspx?ClassID=" + id)));
-		Assert.DoesNotContain(renamed, Site("ListChannel.aspx?id=29"));
+		Assert.DoesNotContain(renamed, Site("ListChannel.aspx?id=13"));
 	}
 
 	[Fact]
@@ -224,14 +225,15 @@ public class VelrevexAdminTests
 		var b = LoggedIn();
 		var title = Unique("新闻标题");
 		b.Get(Admin + "Admin_AddNews.aspx");
-		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "29");
-		Assert.Contains("<option value=\"4\">国际新闻</option>", b.Body);
+		// channel 13 is the first in the list, after 请选择频道
+		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "13");
+		Assert.Contains("<option value=\"5\">ASP.NET</option>", b.Body);
 		var picture = Unique("pic") + ".gif";
-		b.Upload("File1", picture, "ParentID", "4", "Button2", "上传图片");
+		b.Upload("File1", picture, "ParentID", "5", "Button2", "上传图片");
 		Assert.Contains("src=\"uploadpic/" + picture + "\"", b.Body);
 		Assert.Equal(HttpStatusCode.OK, host.Browser().Client.GetAsync(host.Url(Admin + "uploadpic/" + picture)).Result.StatusCode);
 
-		string[] fields = { "ParentID", "4", "Title", title, "Intro", "简介", "Author", "作者甲", "MY_Email", "a@b.cn", "CopyFrom", "本站",
+		string[] fields = { "ParentID", "5", "Title", title, "Intro", "简介", "Author", "作者甲", "MY_Email", "a@b.cn", "CopyFrom", "本站",
 			"MY_Site", "http://www.example.com/", "Inputer", "admin", "MY_QQ", "12345", "RadioButtonList1", "1", "RadioButtonList2", "0",
 			"RadioButtonList3", "1", "txthot", "7", "Editor1", "<p>新闻正文 body</p>", "Button1", "添加新闻" };
 		Assert.Equal("新闻成功添加", Alert(b.Submit(fields)));
@@ -244,10 +246,11 @@ public class VelrevexAdminTests
 		var list = b.Get(Admin + "Admin_ListNews.aspx");
 		Assert.Equal(id, Key(list, "Admin_EditNews", "ArticleID", title));
 		Assert.Equal(id, Key(list, "Admin_DeleteNews", "ArticleID", title));
-		Assert.Contains(title, Site("ListClass.aspx?id=29&classID=4"));
+		Assert.Contains(title, Site("ListClass.aspx?id=13&classID=5"));
 		var view = Site("NewsView.aspx?ID=" + id);
 		Assert.Contains(title, view);
 		Assert.Contains("<p>新闻正文 body</p>", view);
+		Assert.Contains("<span id=\"Label6\">" + DateTime.Now.ToString("yyyy/M/d") + "</span>", view);
 
 		var renamed = Unique("改过的标题");
 		b.Get(Admin + "Admin_EditNews.aspx?ArticleID=" + id);
@@ -256,9 +259,11 @@ public class VelrevexAdminTests
 		view = Site("NewsView.aspx?ID=" + id);
 		Assert.Contains(renamed, view);
 		Assert.Contains("改过的正文", view);
+		var flags = Browser.FormFields(b.Get(Admin + "Admin_EditNews.aspx?ArticleID=" + id));
+		Assert.Equal(new[] { "1", "0", "1" }, new[] { "RadioButtonList1", "RadioButtonList2", "RadioButtonList3" }.Select(n => flags.Single(f => f.Key == n).Value));
 
 		Assert.Equal("删除成功", Alert(b.Get(Admin + "Admin_DeleteNews.aspx?ArticleID=" + id)));
-		Assert.DoesNotContain(renamed, Site("ListClass.aspx?id=29&classID=4"));
+		Assert.DoesNotContain(renamed, Site("ListClass.aspx?id=13&classID=5"));
 		Assert.DoesNotContain(renamed, b.Get(Admin + "admin_search.aspx?keyword=" + Uri.EscapeDataString(renamed) + "&search_type=0"));
 	}
 

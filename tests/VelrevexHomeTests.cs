@@ -48,6 +48,7 @@ public class VelrevexHomeTests
 	[Fact]
 	public void HomePageShowsTitleChannelBarsBoxesLinksCopyrightAndPoll()
 	{
+		Assert.Equal("utf-8", host.Charset);
 		var body = Open("default.aspx").Body;
 		var title = Regex.Match(body, "<title>(.*?)</title>").Groups[1].Value;
 		Assert.Equal("飞扬门户网", title);
@@ -74,7 +75,7 @@ public class VelrevexHomeTests
 		// latest comments, friend links (names and logos), copyright
 		Assert.Contains("<img src='img/face1.gif'></img>：<a href='#'>文章写得很好，支持！</a>（姓名：小明，评论时间：2024/1/6 12:00:00）", body);
 		Assert.Contains("<a href='http://www.sohu.com/' target=\"_blank\" title='搜狐网首页'>搜狐网</a>", body);
-		Assert.Contains("<img src=\"img/link_sina.gif\" width=88 height=31>", body);
+		Assert.Contains("<img src=\"img/logo.gif\" width=88 height=31>", body);
 		Assert.Contains("版权所有 © 飞扬门户网", body);
 		// the current poll: title, options, total votes, buttons
 		Assert.Equal("您喜欢本站的哪些栏目？（可多选）", Span(body, "lbltitle"));
@@ -172,10 +173,19 @@ public class VelrevexHomeTests
 		Assert.Equal("本站原创", Span(b.Body, "Label3"));
 		Assert.Equal("张三", Span(b.Body, "Label4"));
 		Assert.Equal("2024/1/5", Span(b.Body, "Label6"));
+		Assert.Equal("2024/4/12", Span(Open("NewsView.aspx?id=30").Body, "Label6"));
 		Assert.Contains("<span id=\"Label7\"><p>本站正式开通，欢迎各位朋友访问。</p></span>", b.Body);
 		int hits = int.Parse(Span(b.Body, "Label8"));
 		b.Get("/velrevex/NewsView.aspx?id=1");
 		Assert.Equal(hits + 1, int.Parse(Span(b.Body, "Label8")));
+	}
+
+	[Fact]
+	public void EveryPictureThePagesShowExists()
+	{
+		foreach (var page in new[] { "default.aspx", "guestbook.aspx", "listChanelSoft.aspx?ID=32", "MovieView.aspx?ID=1" })
+			foreach (Match m in Regex.Matches(Open(page).Body, "<img src=[\"']([^\"']+)[\"']"))
+				Assert.Equal(HttpStatusCode.OK, host.Browser().Client.GetAsync(host.Url("/velrevex/" + m.Groups[1].Value)).Result.StatusCode);
 	}
 
 	[Fact]

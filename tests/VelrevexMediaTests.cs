@@ -14,8 +14,8 @@ public class VelrevexMediaTests
 
 	static string Label(string body, string id) => Regex.Match(body, "id=\"" + id + "\"[^>]*>([^<]*)<").Groups[1].Value;
 
-	// The rows of a list, in page order: the distinct keys their links (or pictures) carry.
-	const string News = @"NewsView\.aspx\?id=(\d+)", Movie = @"MovieView\.aspx\?ID=(\d+)", Soft = @"SoftView\.aspx\?ID=(\d+)", Photo = @"<img src='Admin/uploadpic/([^']+)'";
+	// The rows of a list, in page order: the distinct keys their links (or names) carry.
+	const string News = @"NewsView\.aspx\?id=(\d+)", Movie = @"MovieView\.aspx\?ID=(\d+)", Soft = @"SoftView\.aspx\?ID=(\d+)", Photo = @"border=""0""></a><br>\s*([^<\s][^<]*?)\s*<";
 	static List<string> Keys(string body, string row) => Regex.Matches(body, row).Select(m => m.Groups[1].Value).Distinct().ToList();
 
 	Browser Open(string path)
@@ -51,7 +51,7 @@ public class VelrevexMediaTests
 		PagesByFifteen("/velrevex/listChanelPic.aspx?id=31", News, "黄山风光", 2, "0", "Button2", "下一页");
 		PagesByFifteen("/velrevex/listClassPic.aspx?id=31&classID=8", News, "黄山风光", 2, "", "TextBox1", "2", "Button5", "GO");
 		var b = Open("/velrevex/listClassPic.aspx?id=31&classID=8");
-		Assert.Contains("<img src='Admin/uploadpic/pic16.jpg'", b.Body);
+		Assert.Contains("<img src='Admin/uploadpic/blank.gif'", b.Body);
 		Assert.Contains(">中国名山大川...</a>", b.Body);
 		Assert.Contains("href='listClassPic.aspx?id=31&classID=8'>风景图片</a>", b.Body);
 
@@ -76,7 +76,7 @@ public class VelrevexMediaTests
 	{
 		PagesByFifteen("/velrevex/listChanelPhoto.aspx?id=33", Photo, "长城秋色", 2, "0", "Button4", "尾页");
 		var b = Open("/velrevex/ListClassPhoto.aspx?id=33&classID=10");
-		Assert.Contains("<img src='Admin/uploadpic/photo16.jpg'", b.Body);
+		Assert.Contains("<img src='Admin/uploadpic/blank.gif'", b.Body);
 		b.PostBack("Button2", "下一页");
 		Assert.Contains("长城秋色", b.Body);
 		b.PostBack("Button1", "上一页");
@@ -91,7 +91,7 @@ public class VelrevexMediaTests
 		PagesByFifteen("/velrevex/ListClassMovie.aspx?id=34&classID=11", Movie, "英雄", 2, "", "Button4", "尾页");
 
 		var b = Open("/velrevex/MovieView.aspx?ID=1");
-		foreach (var s in new[] { "<title>英雄</title>", "src=\"Admin/loadmoviepic/hero.jpg\"", ">李连杰 梁朝伟<", ">张艺谋<", ">国语<", ">大陆<", ">2024/3/1 8<",
+		foreach (var s in new[] { "<title>英雄</title>", "src=\"Admin/loadmoviepic/blank.gif\"", ">李连杰 梁朝伟<", ">张艺谋<", ">国语<", ">大陆<", ">2024/3/1<",
 			"look=movie%2fhero1.wmv target=_blank>[1]</a>", "look=movie%2fhero2.wmv target=_blank>[2]</a>", "<a href=movie/hero.rar target=_blank>北方网通</a>", "<p>战国末期的故事。</p>" })
 			Assert.Contains(s, b.Body);
 
@@ -113,6 +113,7 @@ public class VelrevexMediaTests
 		var link = WebUtility.HtmlDecode(Regex.Match(b.Body, @"href=(lookmovie\.aspx\?[^ >]+) target=_blank>\[1\]").Groups[1].Value);
 		b.Get("/velrevex/" + link);
 		Assert.Equal("/velrevex/login.aspx", b.Location.AbsolutePath);
+		Assert.Contains("<a href=\"Admin/Admin_Login.aspx\">", b.Body);
 
 		VelrevexLogin.LogIn(b);
 		b.Get("/velrevex/" + link);
@@ -137,9 +138,9 @@ public class VelrevexMediaTests
 		}
 
 		var b = Open("/velrevex/SoftView.aspx?ID=1");
-		foreach (var s in new[] { "<title>压缩工具 1.0</title>", ">1.2MB<", "src=\"img/Star4.gif\"", "src=\"Admin/uploadpic/zip.gif\"", ">飞扬工作室<", ">简体中文<",
+		foreach (var s in new[] { "<title>压缩工具 1.0</title>", ">1.2MB<", "src=\"img/Star4.gif\"", "src=\"Admin/uploadpic/blank.gif\"", ">飞扬工作室<", ">简体中文<",
 			">Win9x/NT/2000/XP<", "mailto:soft@velrevex.example", "href=\"http://www.example.com/demo\"", "<a href=\"Admin/uploadpic/zip10.zip\" target=_blank>北方网通</a>",
-			">2024/3/1 8<", ">velrevex<", ">免费软件<", "<p>小巧的压缩工具。</p>" })
+			">2024/3/1<", ">velrevex<", ">免费软件<", "<p>小巧的压缩工具。</p>" })
 			Assert.Contains(s, b.Body);
 		int hits = int.Parse(Label(b.Body, "hits"));
 		b.Get("/velrevex/SoftView.aspx?ID=1");

@@ -122,19 +122,20 @@ public class VelrevexPollGuestbookTests
 		Assert.Contains("voteid=5\"", b.Body);
 		Assert.DoesNotContain("voteid=4\"", b.Body);
 
-		// options typed one per line, as a browser posts them (CRLF); recommended, so it becomes the current poll
+		// options typed one per line, as a browser posts them (CRLF), one more than the poll had;
+		// recommended, so it becomes the current poll
 		b.Get("/velrevex/voteedit.aspx?voteid=3");
-		b.PostBack("txttitle", "您常来本站吗？", "txtvote", "常来\r\n偶尔", "RadioButtonList1", "1", "Button1", "保存");
+		b.PostBack("txttitle", "您常来本站吗？", "txtvote", "常来\r\n偶尔\r\n很少", "RadioButtonList1", "1", "Button1", "保存");
 		Assert.Contains("alert('公告成功更新')", b.Body);
 		try
 		{
 			b.Get("/velrevex/vote.aspx");
 			Assert.Contains("您常来本站吗？", b.Body);
-			b.PostBack("radio1", "常来", "Button1", "投票");
+			b.PostBack("radio1", "很少", "Button1", "投票");
 			Assert.Equal(HttpStatusCode.OK, b.Status);
 			var counts = Counts(b, 3);
-			Assert.Equal(1, counts["常来"]);
-			Assert.Equal(0, counts["偶尔"]);
+			Assert.Equal(0, counts["常来"]);
+			Assert.Equal(1, counts["很少"]);
 		}
 		finally { Recommend(b, 3, false); }
 	}

@@ -235,12 +235,13 @@ public class VoteTests
 		b.Get("/vote/voteedit.aspx?voteid=" + id);
 		Assert.Contains("value=\"0\" checked=\"checked\"", b.Body);
 		string title = Unique("新");
-		Edit(b, id, title, "甲\r\n乙\r\n", true);
+		// one option more than the poll had
+		Edit(b, id, title, "甲\r\n乙\r\n丙\r\n", true);
 		b.Get("/vote/index.aspx");
 		Assert.Contains(">" + title + "<", b.Body);
-		Assert.Equal(2, Regex.Matches(b.Body, "name=\"radio1\"").Count);
-		b.PostBack("radio1", "甲", "Button1", "投票");
-		Assert.Equal(("1", "0"), (Count(b.Body, "甲"), Count(b.Body, "乙")));
+		Assert.Equal(3, Regex.Matches(b.Body, "name=\"radio1\"").Count);
+		b.PostBack("radio1", "丙", "Button1", "投票");
+		Assert.Equal(("0", "0", "1"), (Count(b.Body, "甲"), Count(b.Body, "乙"), Count(b.Body, "丙")));
 	}
 
 	[Fact]
@@ -272,12 +273,14 @@ public class VoteTests
 		b.Get("/vote/admin/Admin_EditGonGao.aspx?ID=" + id);
 		Assert.Contains("value=\"编辑部\"", b.Body);
 		string edited = Unique("改");
-		b.PostBack("Title", edited, "zuozhe", "作者乙", "Addtime", "2006/1/2", "GonGao", "新内容", "Submit", "保存");
+		Assert.Contains("value=\"" + DateTime.Now.ToString("yyyy/M/d") + "\"", b.Body);
+		b.PostBack("Title", edited, "zuozhe", "作者乙", "Addtime", "2006/1/12", "GonGao", "新内容", "Submit", "保存");
 		Assert.Contains("alert('公告成功更新')", b.Body);
 		b.Get("/vote/gg.aspx?ID=" + id);
 		Assert.Contains("<span id=\"Label1\">" + edited + "</span>", b.Body);
 		Assert.Contains("新内容", b.Body);
 		Assert.Contains("作者乙", b.Body);
+		Assert.Contains("<span id=\"Label4\">2006/1/12</span>", b.Body);
 
 		b.Get("/vote/admin/Admin_DeleteGonGao.aspx?ID=" + id);
 		Assert.Contains("alert('删除成功')", b.Body);

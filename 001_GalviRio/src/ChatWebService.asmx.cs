@@ -204,9 +204,10 @@ namespace GalviRio
 						}
 					}
 				}
+				// the announcement is relayed to the linked servers by SendMessage
+				SendMessage(NickName, "" + NickName + " has joined.", Room, "", ServerURL, "move");
 			}
 
-			SendMessage(NickName, "" + NickName + " has joined.", Room, "", ServerURL, "move");
 			Message amessage=new Message();
 			amessage.PersonArray=GetPersonArray(Room);
 			amessage.RoomArray=GetRoomArray();

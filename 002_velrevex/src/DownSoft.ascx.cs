@@ -62,7 +62,7 @@ namespace velrevex
 			System.Data.OleDb.OleDbDataReader myOleDR = myOleCmd.ExecuteReader();
 			while(myOleDR.Read())
 			{				
-				mList+=myOleDR["UpdateTime"].ToString().Substring(0,8)+"<br>";
+				mList+=Convert.ToDateTime(myOleDR["UpdateTime"]).ToShortDateString()+"<br>";
 				mList +="<br>";
 			}
 			myOleDR.Close();

@@ -65,7 +65,7 @@ namespace velrevex
 				}
 				Movie_download.Text="<a href="+objReader["Movie_download"]+" target=_blank>北方网通</a>";
 				Movie_downloadone.Text="<a href="+objReader["Movie_download"]+" target=_blank>南方电信</a>";
-				UpdateTime.Text=objReader["UpdateTime"].ToString().Substring(0,10);
+				UpdateTime.Text=Convert.ToDateTime(objReader["UpdateTime"]).ToShortDateString();
 				Movie_Content.Text=(objReader["Movie_Content"].ToString());
 				ATitle=Soft_Name.Text.ToString();
 			}

@@ -65,7 +65,7 @@ namespace velrevex
 				Label3.Text=objReader["CopyFrom"].ToString();
 				Label4.Text=objReader["Author"].ToString();
 				Label5.Text=objReader["Inputer"].ToString();
-				Label6.Text=objReader["Updatetime"].ToString().Substring(0,8);
+				Label6.Text=Convert.ToDateTime(objReader["Updatetime"]).ToShortDateString();
 				Label7.Text=objReader["Content"].ToString();
 				Label8.Text=objReader["Hits"].ToString();
 				lblremary.Text="<a href='remark.aspx?id="+objReader["ArticleID"]+"&title="+objReader["Title"]+"'>评论</a>";

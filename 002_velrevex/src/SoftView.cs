@@ -69,7 +69,7 @@ namespace velrevex
 					Soft_uploadsoft001.Text="<a href=\"Admin/uploadpic/"+Server.HtmlEncode(Convert.ToString(softview["Soft_uploadsoft"]))+"\" target=_blank>北方网通</a>";
 					Soft_uploadsoft002.Text="<a href=\"Admin/uploadpic/"+Server.HtmlEncode(Convert.ToString(softview["Soft_uploadsoft"]))+"\" target=_blank>南方电信</a>";
 
-					UpdateTime.Text=softview["UpdateTime"].ToString().Substring(0,10);
+					UpdateTime.Text=Convert.ToDateTime(softview["UpdateTime"]).ToShortDateString();
 
 					Soft_pass.Text=softview["Soft_pass"].ToString();
 					Soft_jibie.Text=softview["Soft_jibie"].ToString();

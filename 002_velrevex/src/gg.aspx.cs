@@ -42,7 +42,7 @@ namespace velrevex
 				
 				this.Label2.Text=myOleDR["GonGao"].ToString();
 				this.Label3.Text=myOleDR["zuozhe"].ToString();
-				this.Label4.Text=myOleDR["Addtime"].ToString().Substring(0,8);
+				this.Label4.Text=Convert.ToDateTime(myOleDR["Addtime"]).ToShortDateString();
 				ATitle=Label1.Text.ToString();
 			}
 			myOleDR.Close();

@@ -92,6 +92,17 @@ namespace velrevex
 			myCommand.Parameters.Add("@votetitle", OleDbType.VarWChar).Value = txttitle.Text;
 			myCommand.Parameters.Add("@vote", OleDbType.LongVarWChar).Value = vote;
 			myCommand.ExecuteNonQuery();
+			// 每个选项一个票数：原有位置的保留，新加的为0
+			myCommand = new OleDbCommand("select votenum from vote where voteid=?", myConnection);
+			myCommand.Parameters.Add("@voteid", OleDbType.Integer).Value = voteid;
+			string[] oldnum=Convert.ToString(myCommand.ExecuteScalar()).Split('|');
+			string[] votenum=new string[vote.Split('|').Length];
+			for(int i=0;i<votenum.Length;i++)
+				votenum[i]=i<oldnum.Length?oldnum[i]:"0";
+			myCommand = new OleDbCommand("update vote set votenum=? where voteid=?", myConnection);
+			myCommand.Parameters.Add("@votenum", OleDbType.VarWChar).Value = String.Join("|",votenum);
+			myCommand.Parameters.Add("@voteid", OleDbType.Integer).Value = voteid;
+			myCommand.ExecuteNonQuery();
 			
 			Response.Write("<script>alert('公告成功更新');</script>");;
 			

@@ -43,7 +43,7 @@ namespace vote
 				Label1.Text = read1["Title"].ToString();				
 				Label2.Text =read1["GonGao"].ToString();
 				Label3.Text =read1["zuozhe"].ToString();
-				Label4.Text =read1["Addtime"].ToString().Substring(0,8);
+				Label4.Text =Convert.ToDateTime(read1["Addtime"]).ToShortDateString();
 				
 				ATitle=Label1.Text.ToString();
 				

@@ -98,6 +98,19 @@ namespace vote
             myComm.Parameters.Add(new OleDbParameter("?", txttitle.Text));
             myComm.Parameters.Add(new OleDbParameter("?", voteText));
             myComm.ExecuteNonQuery();
+            // 每个选项一个票数：原有位置的保留，新加的为0
+            myComm = new OleDbCommand("select votenum from vote where voteid=?", myConn);
+            myComm.Parameters.Add(new OleDbParameter("?", voteId));
+            string[] oldNum = Convert.ToString(myComm.ExecuteScalar()).Split('|');
+            string[] voteNum = new string[voteText.Split('|').Length];
+            for (int i = 0; i < voteNum.Length; i++)
+            {
+                voteNum[i] = i < oldNum.Length ? oldNum[i] : "0";
+            }
+            myComm = new OleDbCommand("update vote set votenum=? where voteid=?", myConn);
+            myComm.Parameters.Add(new OleDbParameter("?", String.Join("|", voteNum)));
+            myComm.Parameters.Add(new OleDbParameter("?", voteId));
+            myComm.ExecuteNonQuery();
             Response.Write("<script>alert('公告成功更新');</script>");
         }
 

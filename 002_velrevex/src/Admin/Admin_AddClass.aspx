@@ -5,7 +5,7 @@
 <form id="Form1" method="post" runat="server">
 <table>
 	<tr><td colspan="2"><b>添加栏目</b></td></tr>
-	<tr><td>所属频道：</td><td><asp:DropDownList id="ChannelID" runat="server" AutoPostBack="True"></asp:DropDownList></td></tr>
+	<tr><td>所属频道：</td><td><asp:DropDownList id="ChannelID" runat="server" AutoPostBack="True" AppendDataBoundItems="True"><asp:ListItem Value="0">请选择频道</asp:ListItem></asp:DropDownList></td></tr>
 	<tr><td>打开方式：</td><td><asp:Label id="OpenType" runat="server"></asp:Label></td></tr>
 	<tr><td>频道类型：</td><td><asp:Label id="ModuleType" runat="server"></asp:Label></td></tr>
 	<tr><td>父栏目：</td><td><asp:DropDownList id="ParentID" runat="server"></asp:DropDownList></td></tr>

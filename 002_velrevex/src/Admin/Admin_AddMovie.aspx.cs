@@ -141,10 +141,7 @@ namespace velrevex.Admin
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			// Keeps the first 10 characters of the current-culture date and time. With a
-			// yyyy-MM-dd style date that is the date alone; a shorter date form pulls in part of
-			// the time.
-			Addtime=System.DateTime.Now.ToString().Substring(0, 10);
+			Addtime=System.DateTime.Now.ToShortDateString();
 			CID=Convert.ToInt32(ChannelID.SelectedValue);
 			// A class must be selected before saving. An empty value makes Convert.ToInt32 throw
 			// here, before the try block.

@@ -6,7 +6,7 @@
 <form id="Form1" method="post" enctype="multipart/form-data" runat="server">
 <table>
 	<tr><td colspan="2"><b>添加新闻</b></td></tr>
-	<tr><td>所属频道：</td><td><asp:DropDownList id="ChannelID" runat="server" AutoPostBack="True"></asp:DropDownList></td></tr>
+	<tr><td>所属频道：</td><td><asp:DropDownList id="ChannelID" runat="server" AutoPostBack="True" AppendDataBoundItems="True"><asp:ListItem Value="0">请选择频道</asp:ListItem></asp:DropDownList></td></tr>
 	<tr><td>所属栏目：</td><td><asp:DropDownList id="ParentID" runat="server"></asp:DropDownList></td></tr>
 	<tr><td>新闻标题：</td><td><asp:TextBox id="Title" runat="server" Width="400"></asp:TextBox>
 		<asp:RequiredFieldValidator id="TRr" runat="server" ControlToValidate="Title" ErrorMessage="请输入标题"></asp:RequiredFieldValidator></td></tr>

@@ -149,9 +149,7 @@ namespace velrevex.Admin
 
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			// Only 8 characters are kept here, against 10 on the movie page. With a yyyy-MM-dd
-			// style value, only the year and month part and the following separator remain.
-			Addtime=System.DateTime.Now.ToString().Substring(0, 8);
+			Addtime=System.DateTime.Now.ToShortDateString();
 			int cid,pid;
 			cid=Convert.ToInt32(ChannelID.SelectedValue);
 			// An empty class selection makes Convert.ToInt32 throw here, outside the try block.

@@ -123,7 +123,7 @@ namespace velrevex.Admin
 		{
 			//添加功能
                 int face = Convert.ToInt32(Request.Form["face"]);
-                Addtime = System.DateTime.Now.ToString().Substring(0, 10);
+                Addtime = System.DateTime.Now.ToShortDateString();
                 int channelid = Convert.ToInt32(ChannelID.SelectedValue);
                 int id = Convert.ToInt32(ParentID.SelectedValue);
                 string strCn = ConfigurationSettings.AppSettings["dbPath"];

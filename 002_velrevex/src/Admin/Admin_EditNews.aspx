@@ -27,15 +27,15 @@
 		<asp:RegularExpressionValidator id="RegularExpressionValidator3" runat="server" ControlToValidate="MY_QQ" ErrorMessage="QQ号码只能是数字" ValidationExpression="\d+"></asp:RegularExpressionValidator></td></tr>
 	<tr><td>推荐：</td><td><asp:RadioButtonList id="RadioButtonList1" runat="server" RepeatDirection="Horizontal">
 		<asp:ListItem Value="1">是</asp:ListItem>
-		<asp:ListItem Value="0" Selected="True">否</asp:ListItem>
+		<asp:ListItem Value="0">否</asp:ListItem>
 	</asp:RadioButtonList></td></tr>
 	<tr><td>热点：</td><td><asp:RadioButtonList id="RadioButtonList2" runat="server" RepeatDirection="Horizontal">
 		<asp:ListItem Value="1">是</asp:ListItem>
-		<asp:ListItem Value="0" Selected="True">否</asp:ListItem>
+		<asp:ListItem Value="0">否</asp:ListItem>
 	</asp:RadioButtonList></td></tr>
 	<tr><td>图片新闻：</td><td><asp:RadioButtonList id="RadioButtonList3" runat="server" RepeatDirection="Horizontal">
 		<asp:ListItem Value="1">是</asp:ListItem>
-		<asp:ListItem Value="0" Selected="True">否</asp:ListItem>
+		<asp:ListItem Value="0">否</asp:ListItem>
 	</asp:RadioButtonList></td></tr>
 	<tr><td>点击数：</td><td><asp:TextBox id="txthot" runat="server" Text="0"></asp:TextBox>
 		<asp:RequiredFieldValidator id="RequiredFieldValidator7" runat="server" ControlToValidate="txthot" ErrorMessage="请输入点击数"></asp:RequiredFieldValidator></td></tr>

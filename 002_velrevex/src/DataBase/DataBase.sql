@@ -180,8 +180,9 @@ CREATE TABLE pl (
 );
 
 -- ---------------- seed rows ----------------
--- Dates are written as the code writes them under the part's culture (zh-CN: 2024/1/5 9:03:04);
--- the pages cut them with Substring(0,8) or (0,10), so each is at least 10 characters long.
+-- Dates are written as the code writes them under the part's culture (zh-CN: 2024/1/5 9:03:04).
+-- Pictures and logos name the blank placeholders Admin/uploadpic/blank.gif,
+-- Admin/loadmoviepic/blank.gif and img/logo.gif.
 -- Every page reads "Config where ID=1".
 INSERT INTO Config (ID,WebName,WebUrl,WebLogo,WebEmail,CAddress,CTel,CQQ,Webcopyright,Cjj)
 VALUES (1,'飞扬门户网','http://127.0.0.1/velrevex/','img/logo.gif','webmaster@velrevex.example','北京市海淀区中关村大街1号','010-12345678','10001','版权所有 © 飞扬门户网','<p>飞扬门户网是一个综合信息门户。</p>');
@@ -233,41 +234,41 @@ INSERT INTO Article (ArticleID,ChannelID,ClassID,Title,LinkUrl,Content,Intro,Aut
  (16,13,5,'C# 语言基础','','<p>C# 的类型与变量。</p>','','钱七','','CSDN','','admin','',3,'2024/3/4 8:00:00',0,1,0,''),
  (17,14,6,'下载资讯：新版播放器发布','','<p>新版播放器发布。</p>','','孙八','','天空下载','','admin','',0,'2024/3/5 8:00:00',0,0,0,''),
  (18,14,6,'下载资讯：常用工具推荐','','<p>十款常用工具。</p>','','孙八','','天空下载','','admin','',0,'2024/3/6 8:00:00',0,0,0,''),
- (19,31,8,'黄山风光','','<p>黄山云海。</p>','','周九','','本站原创','','admin','',5,'2024/3/7 8:00:00',1,0,1,'huangshan.jpg'),
- (20,31,8,'西湖美景','','<p>西湖断桥。</p>','','周九','','本站原创','','admin','',2,'2024/3/8 8:00:00',0,0,1,'xihu.jpg');
+ (19,31,8,'黄山风光','','<p>黄山云海。</p>','','周九','','本站原创','','admin','',5,'2024/3/7 8:00:00',1,0,1,'blank.gif'),
+ (20,31,8,'西湖美景','','<p>西湖断桥。</p>','','周九','','本站原创','','admin','',2,'2024/3/8 8:00:00',0,0,1,'blank.gif');
 
 INSERT INTO soft (Soft_ID,ChannelID,ClassID,Soft_Name,Soft_WebSiteName,Soft_Mail,Soft_WWW,Soft_WWWtest,Soft_uploadpic,Soft_uploadsoft,Soft_daxiao,Soft_jianjie,Soft_huanjin,Soft_admin,Soft_language,Soft_pass,Soft_star,Soft_jibie,iscmd,ishot,UpdateTime,hits) VALUES
- (1,32,9,'压缩工具 1.0','飞扬软件站','soft@velrevex.example','http://www.example.com/','http://www.example.com/demo','zip.gif','zip10.zip','1.2MB','<p>小巧的压缩工具。</p>','Win9x/NT/2000/XP','飞扬工作室','简体中文','velrevex',4,'免费软件',1,0,'2024/3/1 8:00:00',0),
- (2,32,9,'文本编辑器 2.0','飞扬软件站','soft@velrevex.example','http://www.example.com/','http://www.example.com/demo','edit.gif','edit20.zip','800KB','<p>好用的文本编辑器。</p>','Win2000/XP','飞扬工作室','简体中文','',3,'共享软件',0,1,'2024/3/2 8:00:00',5);
+ (1,32,9,'压缩工具 1.0','飞扬软件站','soft@velrevex.example','http://www.example.com/','http://www.example.com/demo','blank.gif','zip10.zip','1.2MB','<p>小巧的压缩工具。</p>','Win9x/NT/2000/XP','飞扬工作室','简体中文','velrevex',4,'免费软件',1,0,'2024/3/1 8:00:00',0),
+ (2,32,9,'文本编辑器 2.0','飞扬软件站','soft@velrevex.example','http://www.example.com/','http://www.example.com/demo','blank.gif','edit20.zip','800KB','<p>好用的文本编辑器。</p>','Win2000/XP','飞扬工作室','简体中文','',3,'共享软件',0,1,'2024/3/2 8:00:00',5);
 INSERT INTO photo (Soft_ID,ChannelID,ClassID,Soft_Name,Soft_WebSiteName,Soft_Mail,Soft_WWW,Soft_WWWtest,Soft_uploadpic,Soft_uploadsoft,Soft_daxiao,Soft_jianjie,Soft_huanjin,Soft_admin,Soft_language,Soft_pass,Soft_star,Soft_jibie,iscmd,ishot,UpdateTime,hits) VALUES
- (1,33,10,'长城秋色','','','','','changcheng.jpg','changcheng.jpg','300KB','<p>长城的秋天。</p>','','周九','','',3,'',0,0,'2024/3/1 8:00:00',0),
- (2,33,10,'漓江山水','','','','','lijiang.jpg','lijiang.jpg','280KB','<p>桂林漓江。</p>','','周九','','',4,'',0,0,'2024/3/2 8:00:00',0);
+ (1,33,10,'长城秋色','','','','','blank.gif','blank.gif','300KB','<p>长城的秋天。</p>','','周九','','',3,'',0,0,'2024/3/1 8:00:00',0),
+ (2,33,10,'漓江山水','','','','','blank.gif','blank.gif','280KB','<p>桂林漓江。</p>','','周九','','',4,'',0,0,'2024/3/2 8:00:00',0);
 INSERT INTO movie (Movie_ID,ChannelID,ClassID,Movie_Name,Movie_Address,Movie_zujiao,Movie_daoyan,Movie_one,Movie_two,Movie_download,Movie_language,Movie_loadpic,Movie_Content,iscmd,ishot,UpdateTime,hits) VALUES
- (1,34,11,'英雄','大陆','李连杰 梁朝伟','张艺谋','movie/hero1.wmv','movie/hero2.wmv','movie/hero.rar','国语','hero.jpg','<p>战国末期的故事。</p>',1,0,'2024/3/1 8:00:00',0),
- (2,34,11,'十面埋伏','大陆','刘德华 金城武','张艺谋','movie/hfod1.wmv','','movie/hfod.rar','国语','hfod.jpg','<p>唐朝的故事。</p>',0,1,'2024/3/2 8:00:00',0);
+ (1,34,11,'英雄','大陆','李连杰 梁朝伟','张艺谋','movie/hero1.wmv','movie/hero2.wmv','movie/hero.rar','国语','blank.gif','<p>战国末期的故事。</p>',1,0,'2024/3/1 8:00:00',0),
+ (2,34,11,'十面埋伏','大陆','刘德华 金城武','张艺谋','movie/hfod1.wmv','','movie/hfod.rar','国语','blank.gif','<p>唐朝的故事。</p>',0,1,'2024/3/2 8:00:00',0);
 
 -- More pictures, photos and movies (16 each) and soft rows (11), so that their lists have a second
 -- page (15 a page; the soft pager's 10). Picture 16's long title is cut by the templates.
 WITH RECURSIVE n(i) AS (SELECT 3 UNION ALL SELECT i+1 FROM n WHERE i<16)
 INSERT INTO Article (ChannelID,ClassID,Title,LinkUrl,Content,Author,CopyFrom,Inputer,Hits,UpdateTime,ispic,uploadpic)
-SELECT 31,8,CASE WHEN i=16 THEN '中国名山大川风光摄影作品精选第十六辑' ELSE '风光图片'||i END,'','<p>风光图片。</p>','周九','本站原创','admin',0,'2024/4/'||i||' 8:00:00',1,'pic'||i||'.jpg' FROM n;
+SELECT 31,8,CASE WHEN i=16 THEN '中国名山大川风光摄影作品精选第十六辑' ELSE '风光图片'||i END,'','<p>风光图片。</p>','周九','本站原创','admin',0,'2024/4/'||i||' 8:00:00',1,'blank.gif' FROM n;
 WITH RECURSIVE n(i) AS (SELECT 3 UNION ALL SELECT i+1 FROM n WHERE i<16)
 INSERT INTO photo (ChannelID,ClassID,Soft_Name,Soft_uploadpic,Soft_uploadsoft,Soft_daxiao,Soft_admin,UpdateTime)
-SELECT 33,10,'风景相册'||i,'photo'||i||'.jpg','photo'||i||'.jpg','200KB','周九','2024/4/'||i||' 8:00:00' FROM n;
+SELECT 33,10,'风景相册'||i,'blank.gif','blank.gif','200KB','周九','2024/4/'||i||' 8:00:00' FROM n;
 WITH RECURSIVE n(i) AS (SELECT 3 UNION ALL SELECT i+1 FROM n WHERE i<16)
 INSERT INTO movie (ChannelID,ClassID,Movie_Name,Movie_Address,Movie_zujiao,Movie_daoyan,Movie_one,Movie_two,Movie_download,Movie_language,Movie_loadpic,Movie_Content,UpdateTime)
-SELECT 34,11,'动作电影'||i,'香港','成龙','吴宇森','movie/m'||i||'.wmv','','movie/m'||i||'.rar','粤语','m'||i||'.jpg','<p>动作电影。</p>','2024/4/'||i||' 8:00:00' FROM n;
+SELECT 34,11,'动作电影'||i,'香港','成龙','吴宇森','movie/m'||i||'.wmv','','movie/m'||i||'.rar','粤语','blank.gif','<p>动作电影。</p>','2024/4/'||i||' 8:00:00' FROM n;
 WITH RECURSIVE n(i) AS (SELECT 3 UNION ALL SELECT i+1 FROM n WHERE i<11)
 INSERT INTO soft (ChannelID,ClassID,Soft_Name,Soft_uploadpic,Soft_uploadsoft,Soft_daxiao,Soft_admin,Soft_star,UpdateTime)
-SELECT 32,9,'实用工具 '||i||'.0','tool'||i||'.gif','tool'||i||'.zip','500KB','飞扬工作室',3,'2024/4/'||i||' 8:00:00' FROM n;
+SELECT 32,9,'实用工具 '||i||'.0','blank.gif','tool'||i||'.zip','500KB','飞扬工作室',3,'2024/4/'||i||' 8:00:00' FROM n;
 
 INSERT INTO GonGao (ID,Title,GonGao,zuozhe,Addtime) VALUES
  (1,'网站开通公告','<p>飞扬门户网今天正式开通。</p>','管理员','2024/1/5 9:03:04'),
  (2,'春节放假通知','<p>春节期间本站照常更新。</p>','管理员','2024/2/1 9:00:00');
 INSERT INTO linklei (id,name) VALUES (1,'友情链接');
 INSERT INTO link (linkid,id,sitename,name,dizhi,logo,jianjie) VALUES
- (1,1,'新浪网','友情链接','http://www.sina.com.cn/','img/link_sina.gif','新浪网首页'),
- (2,1,'搜狐网','友情链接','http://www.sohu.com/','img/link_sohu.gif','搜狐网首页');
+ (1,1,'新浪网','友情链接','http://www.sina.com.cn/','img/logo.gif','新浪网首页'),
+ (2,1,'搜狐网','友情链接','http://www.sohu.com/','img/logo.gif','搜狐网首页');
 INSERT INTO pl (plid,plname,plcontent,pltime,plface) VALUES
  (1,'小明','文章写得很好，支持！','2024/1/6 12:00:00',1),
  (2,'小红','希望多更新一些 PHP 的教程。','2024/3/2 13:30:00',3);

@@ -62,7 +62,7 @@ namespace vote.admin
 			try
 			{
 				myConn.Open();
-				string GonGaoTime=DateTime.Now.ToString().Substring(0,10);
+				string GonGaoTime=DateTime.Now.ToShortDateString();
 				string myConnAdd="insert into GonGao (Title,GonGao,zuozhe,Addtime)"
 					+ "values (?,?,?,?)"
 					;

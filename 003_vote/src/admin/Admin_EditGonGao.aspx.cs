@@ -53,7 +53,7 @@ namespace vote.admin
 					Title.Text=dr["Title"].ToString();
 					GonGao.Text=dr["GonGao"].ToString();
 					zuozhe.Text=dr["zuozhe"].ToString();
-					Addtime.Text=dr["Addtime"].ToString().Substring(0,8);
+					Addtime.Text=Convert.ToDateTime(dr["Addtime"]).ToShortDateString();
 					dr.Close();
 				}
 				else
