@@ -1,6 +1,7 @@
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Enterprise.Tests.HostFixture;
 
 namespace Enterprise.Tests;
 
@@ -10,8 +11,6 @@ public class ChatTests
 {
 	readonly HostFixture host;
 	public ChatTests(HostFixture host) { this.host = host; }
-
-	static string Unique(string name) => name + Guid.NewGuid().ToString("N").Substring(0, 6);
 
 	(HttpStatusCode, string) Call(string method, params string[] nameValues) => CallService(host.Url("/GalviRio/ChatWebService.asmx"), method, nameValues);
 

@@ -63,6 +63,9 @@ public class HostFixture : IDisposable
 		return host;
 	}
 
+	// A name no earlier run has used: the databases are kept between the tests of a run.
+	public static string Unique(string name) => name + Guid.NewGuid().ToString("N").Substring(0, 6);
+
 	public string Url(string path) => "http://127.0.0.1:" + Port + path;
 
 	public Browser Browser() => new Browser(this);

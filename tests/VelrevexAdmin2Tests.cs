@@ -1,6 +1,8 @@
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Enterprise.Tests.HostFixture;
+using static Enterprise.Tests.VelrevexLogin;
 
 namespace Enterprise.Tests;
 
@@ -14,17 +16,6 @@ public class VelrevexAdmin2Tests
 
 	const string Admin = "/velrevex/Admin/";
 
-	static string Unique(string name) => name + Guid.NewGuid().ToString("N").Substring(0, 6);
-
-	Browser LoggedIn()
-	{
-		var b = host.Browser();
-		VelrevexLogin.LogIn(b);
-		return b;
-	}
-
-	static string Alert(string body) => Regex.Match(body, @"alert\('([^']*)'\)").Groups[1].Value;
-
 	// The key in the first link to the given page that follows the given text on a list page.
 	static string Key(string html, string text, string page) =>
 		Regex.Match(html, Regex.Escape(text) + @"<.*?" + Regex.Escape(page) + @"\?\w+=(\d+)", RegexOptions.Singleline).Groups[1].Value;
@@ -34,7 +25,7 @@ public class VelrevexAdmin2Tests
 	// Photos and software have pages of the same shape.
 	(Browser, string name, string id) AddSoftOrPhoto(string kind, string channel, string cls, string added)
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		string name = Unique("H8" + kind);
 		b.Get(Admin + "Admin_Add" + kind + ".aspx");
 		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", channel);
@@ -104,7 +95,7 @@ public class VelrevexAdmin2Tests
 	[Fact]
 	public void MoviesAddListEditKeepsRegionLanguageAndFlagsDelete()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		string name = Unique("H8影片"), poster = Unique("h8poster") + ".jpg";
 		b.Get(Admin + "Admin_AddMovie.aspx");
 		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "34");
@@ -165,7 +156,7 @@ public class VelrevexAdmin2Tests
 	[Fact]
 	public void FriendLinksAddListEditKeepsCategoryDelete()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		string category = Unique("H8类"), site = Unique("H8站");
 		var cid = AddCategory(b, category);
 		AddLink(b, cid, site);
@@ -192,7 +183,7 @@ public class VelrevexAdmin2Tests
 	[Fact]
 	public void LinkCategoriesAddListEditDeleteTakesItsLinks()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		string category = Unique("H8类"), site = Unique("H8站");
 		var cid = AddCategory(b, category);
 		b.Get(Admin + "Admin_linkleiEdit.aspx?id=" + cid);
@@ -223,7 +214,7 @@ public class VelrevexAdmin2Tests
 	[Fact]
 	public void UsersAddRefuseTakenNameListEditDelete()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		string name = Unique("h8user");
 		b.Get(Admin + "Admin_AddUser.aspx");
 		b.Submit("AdminName", name, "UPassword", "pw1", "UserName", "测试员", "Purview", "2", "Sex", "女", "Tel", "123", "Address", "北京", "Submit", "添加");
@@ -254,7 +245,7 @@ public class VelrevexAdmin2Tests
 	[Fact]
 	public void CommentsAddListBulkDeleteEditDelete()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		var names = new[] { Unique("H8评"), Unique("H8评"), Unique("H8评") };
 		foreach (var name in names)
 		{
@@ -294,7 +285,7 @@ public class VelrevexAdmin2Tests
 	[Fact]
 	public void AnnouncementsAddListEditKeepsDateDelete()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		string title = Unique("H8公告");
 		b.Get(Admin + "Admin_GonGao.aspx");
 		b.Submit("Title", title, "zuozhe", "H8作者", "Editor1", "<p>正文" + title + "</p>", "Submit", "添加");
@@ -324,7 +315,7 @@ public class VelrevexAdmin2Tests
 	[Fact]
 	public void SiteSettingsAddGoesToEditForAnExistingNameAndEditChangesTheHomePage()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		b.Get(Admin + "Admin_EditSystemBase.aspx");
 		var saved = Browser.FormFields(b.Body).Where(f => !f.Key.StartsWith("__")).SelectMany(f => new[] { f.Key, f.Value }).ToArray();
 		string webName = saved[Array.IndexOf(saved, "WebName") + 1];
@@ -358,7 +349,7 @@ public class VelrevexAdmin2Tests
 	[Fact]
 	public void CompanyPageSavesTheRichIntroduction()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		string intro = "<p><b>" + Unique("H8简介") + "</b></p>";
 		b.Get(Admin + "Admin_ADD_gontel_gg.aspx");
 		b.Submit("Editor1", intro, "Submit", "更新");

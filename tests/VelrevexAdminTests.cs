@@ -1,6 +1,8 @@
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Enterprise.Tests.HostFixture;
+using static Enterprise.Tests.VelrevexLogin;
 
 namespace Enterprise.Tests;
 
@@ -13,15 +15,6 @@ public class VelrevexAdminTests
 
 	const string Admin = "/velrevex/Admin/";
 
-	static string Unique(string name) => name + Guid.NewGuid().ToString("N").Substring(0, 6);
-
-	Browser LoggedIn()
-	{
-		var b = host.Browser();
-		VelrevexLogin.LogIn(b);
-		return b;
-	}
-
 	string Site(string path) => host.Browser().Get("/velrevex/" + path);
 
 
@@ -31,8 +24,6 @@ public class VelrevexAdminTests
 			if (check()) return true;
 		return false;
 	}
-
-	static string Alert(string body) => Regex.Match(body, "alert\\('([^']*)'\\)").Groups[1].Value;
 
 	// Opens a paged list and moves through its pager until the text shows up.
 	static string FindInList(Browser b, string page, string text)
@@ -75,10 +66,10 @@ public class VelrevexAdminTests
 	public void LoginLogShowsEachLogin()
 	{
 		const string line = "使用合法用户名:" + VelrevexLogin.Name + "登陆成功";
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		int before = Regex.Matches(b.Get(Admin + "admin_log.aspx"), line).Count;
 		Assert.True(before >= 1, b.Body);
-		LoggedIn();
+		LoggedIn(host);
 		// the page caches the log until the file changes; the host sees the change a moment later
 		Assert.True(Eventually(() => Regex.Matches(b.Get(Admin + "admin_log.aspx"), line).Count > before), b.Body);
 	}
@@ -86,7 +77,7 @@ public class VelrevexAdminTests
 	[Fact]
 	public void SearchBoxFindsNewsByTitleOrContentAndRefusesBadKeywords()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		b.PostBack("Search$key_word", "世界博览会", "Search$search_type", "0", "Search$Button1", "搜索新闻");
 		Assert.EndsWith("/Admin/admin_search.aspx", b.Location.AbsolutePath);
 		Assert.Contains("国际新闻：世界博览会开幕", b.Body);
@@ -114,7 +105,7 @@ public class VelrevexAdminTests
 		var original = File.ReadAllBytes(file);
 		try
 		{
-			var b = LoggedIn();
+			var b = LoggedIn(host);
 			b.Get(Admin + "velrevex001.aspx");
 			b.Submit("Button1", "获取模板");
 			Assert.Equal("获取成功", Alert(b.Body));
@@ -135,7 +126,7 @@ public class VelrevexAdminTests
 	[Fact]
 	public void ChannelsAddListEditDeleteShowOnTheChannelBar()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		var name = Unique("频道");
 		string[] add = { "ChannelName", name, "ReadMe", "说明", "OpenType", "0", "ModuleType", "1", "Button1", "添加频道" };
 		b.Get(Admin + "Admin_AddChannel.aspx");
@@ -178,7 +169,7 @@ public class VelrevexAdminTests
 	[Fact]
 	public void ClassesAddListEditDeleteShowOnTheChannelsClassLinks()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		var name = Unique("栏目");
 		b.Get(Admin + "Admin_AddClass.aspx");
 		// channel 13 is the first in the list, after 请选择频道
@@ -209,7 +200,7 @@ public class VelrevexAdminTests
 	[Fact]
 	public void SecondClassAddedInARowKeepsTheChannelsTypes()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		string first = Unique("一"), second = Unique("二");
 		AddClass(b, first);
 		AddClass(b, second);
@@ -222,7 +213,7 @@ public class VelrevexAdminTests
 	[Fact]
 	public void NewsAddWithPictureListEditDeleteShowOnTheSite()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		var title = Unique("新闻标题");
 		b.Get(Admin + "Admin_AddNews.aspx");
 		// channel 13 is the first in the list, after 请选择频道
@@ -270,7 +261,7 @@ public class VelrevexAdminTests
 	[Fact]
 	public void NewsListPagerMoves()
 	{
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		var first = Regex.Matches(b.Get(Admin + "Admin_ListNews.aspx"), "Admin_EditNews.aspx\\?ArticleID=(\\d+)");
 		b.PostBack("__EVENTTARGET", "haha", "__EVENTARGUMENT", "2");
 		Assert.Contains("当前为第<font color=\"red\"><b>2</b>", b.Body);
@@ -286,7 +277,7 @@ public class VelrevexAdminTests
 		guest.Get(Admin + "admin_user.aspx?username=admin");
 		Assert.EndsWith("/Admin/Admin_Login.aspx", guest.Location.AbsolutePath);
 
-		var b = LoggedIn();
+		var b = LoggedIn(host);
 		Assert.Contains("<span id=\"Label2\">" + VelrevexLogin.Name + "</span>", b.Get(Admin + "admin_user.aspx?username=" + VelrevexLogin.Name));
 		Assert.Contains("系统跟踪", b.Get(Admin + "admin_trace.aspx"));
 		Assert.Contains("欢迎使用后台管理系统", b.Get(Admin + "Admin_EditC.aspx"));

@@ -184,8 +184,11 @@ public class VelrevexHomeTests
 	public void EveryPictureThePagesShowExists()
 	{
 		foreach (var page in new[] { "default.aspx", "guestbook.aspx", "listChanelSoft.aspx?ID=32", "MovieView.aspx?ID=1" })
-			foreach (Match m in Regex.Matches(Open(page).Body, "<img src=[\"']([^\"']+)[\"']"))
-				Assert.Equal(HttpStatusCode.OK, host.Browser().Client.GetAsync(host.Url("/velrevex/" + m.Groups[1].Value)).Result.StatusCode);
+		{
+			var b = Open(page);
+			foreach (Match m in Regex.Matches(b.Body, "<img src=[\"']([^\"']+)[\"']"))
+				Assert.Equal(HttpStatusCode.OK, b.Client.GetAsync(host.Url("/velrevex/" + m.Groups[1].Value)).Result.StatusCode);
+		}
 	}
 
 	[Fact]

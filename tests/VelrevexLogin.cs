@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Enterprise.Tests;
@@ -13,4 +14,14 @@ internal static class VelrevexLogin
 		b.PostBack("Textbox1", Name, "password", Password, "Submit.x", "5", "Submit.y", "5");
 		Assert.EndsWith("/Admin/Admin_index.aspx", b.Location.AbsolutePath);
 	}
+
+	public static Browser LoggedIn(HostFixture host)
+	{
+		var b = host.Browser();
+		LogIn(b);
+		return b;
+	}
+
+	// The text of the first alert a page's script shows.
+	public static string Alert(string body) => Regex.Match(body, @"alert\('([^']*)'\)").Groups[1].Value;
 }

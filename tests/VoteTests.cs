@@ -1,6 +1,7 @@
 using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
+using static Enterprise.Tests.HostFixture;
 
 namespace Enterprise.Tests;
 
@@ -10,8 +11,6 @@ public class VoteTests
 {
 	readonly HostFixture host;
 	public VoteTests(HostFixture host) { this.host = host; }
-
-	static string Unique(string name) => name + Guid.NewGuid().ToString("N").Substring(0, 6);
 
 	static string PostBackTarget(string html, string linkText) =>
 		Regex.Match(html, @"__doPostBack\(&#39;([^&]+)&#39;,&#39;&#39;\)"">" + Regex.Escape(linkText) + "</a>").Groups[1].Value;
