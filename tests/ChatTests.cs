@@ -138,6 +138,10 @@ public class ChatTests
 		Assert.Contains("<CurrentRoom>" + room + "</CurrentRoom>", person);
 		Soap("IsUserActive", "<NickName>" + ann + "</NickName>");
 		Assert.Contains(ann, Ok("GetMessages", "NickName", ann));
+		// a nickname that is not (or no longer) there is no error
+		string gone = Unique("gone");
+		Assert.DoesNotContain("<NickName>", Soap("GetPerson", "<NickName>" + gone + "</NickName>"));
+		Soap("IsUserActive", "<NickName>" + gone + "</NickName>");
 	}
 
 	[Fact]

@@ -157,6 +157,9 @@ public class VoteTests
 		var b = host.Browser();
 		LogIn(b, "admin", "wrong");
 		Assert.Contains("alert('登录失败')", b.Body);
+		// the code of a failed try is spent: sent again, even with the right password, it leads back to the login page
+		b.Submit("Login1$APassword", "admin", "Login1$SubMit", "登录");
+		Assert.EndsWith("/vote/Login.aspx", b.Location.AbsolutePath);
 		LogIn(b, "admin", "admin", "0");
 		Assert.EndsWith("/vote/Login.aspx", b.Location.AbsolutePath);
 		Assert.Contains("Login1$UserName", b.Body);
@@ -168,7 +171,7 @@ public class VoteTests
 	public void BackOfficePagesWithoutLoginGoToTheLoginPage()
 	{
 		var b = host.Browser();
-		foreach (var page in new[] { "admin/admin.aspx", "votelist.aspx", "savevote.aspx", "voteedit.aspx?voteid=1", "admin/Admin_AddGonGao.aspx", "admin/Admin_ListGonGao.aspx", "admin/Admin_EditGonGao.aspx?ID=1" })
+		foreach (var page in new[] { "admin/admin.aspx", "votelist.aspx", "savevote.aspx", "voteedit.aspx?voteid=1", "admin/Admin_AddGonGao.aspx", "admin/Admin_ListGonGao.aspx", "admin/Admin_EditGonGao.aspx?ID=1", "admin/UserReg.aspx" })
 		{
 			b.Get("/vote/" + page);
 			Assert.True(b.Location.AbsolutePath == "/vote/login.aspx", page + " -> " + b.Location);
@@ -178,7 +181,7 @@ public class VoteTests
 	[Fact]
 	public void RegisteredUserCanLogIn()
 	{
-		var b = host.Browser();
+		var b = Admin();
 		string name = Unique("user");
 		b.Get("/vote/admin/UserReg.aspx");
 		b.PostBack("UserReg1$UserName", name, "UserReg1$APassword", "pw1", "UserReg1$CPassword", "pw2", "UserReg1$SubMit", "注册");
@@ -215,13 +218,17 @@ public class VoteTests
 	{
 		var b = Admin();
 		string title = "";
-		for (int i = 0; i < 11; i++) CreatePoll(b, title = Unique("列表"), "是\r\n否", 0);
+		// at least 11 polls, until the newest stands alone on the last page
+		for (int i = 0; i < 11 || Regex.Matches(b.Body, "<a href=\"voteedit.aspx\\?voteid=").Count != 1; i++)
+			CreatePoll(b, title = Unique("列表"), "是\r\n否", 0);
 		b.Get("/vote/votelist.aspx");
 		Assert.Equal(10, Regex.Matches(b.Body, "<a href=\"voteedit.aspx\\?voteid=").Count);
 		int id = FindPoll(b, title);
 		var delete = Regex.Match(b.Body, "<td>" + id + "</td><td>" + title + @"</td><td><a onclick=""return confirm\(&#39;确认删除吗\?&#39;\);""[^>]*__doPostBack\(&#39;([^&]+)&#39;");
 		Assert.True(delete.Success);
 		b.PostBack("__EVENTTARGET", delete.Groups[1].Value);
+		// the emptied last page gives way to the one before
+		Assert.Equal(10, Regex.Matches(b.Body, "<a href=\"voteedit.aspx\\?voteid=").Count);
 		Assert.DoesNotContain(">" + title + "<", b.Body);
 		Assert.Equal(0, FindPoll(b, title));
 	}

@@ -59,6 +59,10 @@ namespace GalviRio
 		[WebMethod]
 		public void ClearServer()
 		{
+			if (!this.Context.Request.IsLocal)
+			{
+				throw new Exception("Sorry, only this server's own machine may clear it.");
+			}
 			Application.Lock();
 			Application.Clear();
 			Application.UnLock();
@@ -390,6 +394,10 @@ namespace GalviRio
 			Application.Lock();
 			Person person = (Person)Application[NickName];
 			Application.UnLock();
+			if (person==null)
+			{
+				return null;
+			}
 			APerson aperson=new APerson();
 			aperson.LastAccessTime=person.LastAccessTime;
 			aperson.NickName=person.NickName;
@@ -437,7 +445,7 @@ namespace GalviRio
 			if (NickName.Length>0)
 			{
 				Person person=(Person)Application[NickName];
-				int numberOfMinutes=Convert.ToInt32(Math.Floor(System.DateTime.Now.Subtract(person.LastAccessTime).TotalMinutes));
+				int numberOfMinutes=person==null ? 0 : Convert.ToInt32(Math.Floor(System.DateTime.Now.Subtract(person.LastAccessTime).TotalMinutes));
 				if (numberOfMinutes>2)
 				{
 					toBeRemoved.Add(NickName);

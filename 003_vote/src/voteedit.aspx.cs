@@ -61,6 +61,8 @@ namespace vote
                     RadioButtonList1.Items[1].Selected = true;
                 }
             }
+            myReader.Close();
+            myConn.Close();
             txttitle.Text = title;
             // 选项以 | 分隔保存，编辑时每行一个
             txtvote.Text = voteText.Replace("|", "\n");
@@ -111,6 +113,7 @@ namespace vote
             myComm.Parameters.Add(new OleDbParameter("?", String.Join("|", voteNum)));
             myComm.Parameters.Add(new OleDbParameter("?", voteId));
             myComm.ExecuteNonQuery();
+            myConn.Close();
             Response.Write("<script>alert('公告成功更新');</script>");
         }
 

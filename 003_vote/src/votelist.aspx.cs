@@ -65,6 +65,12 @@ namespace vote
             myConn.Open();
             OleDbCommand myComm = new OleDbCommand(sqlstr, myConn);
             myComm.ExecuteNonQuery();
+            myConn.Close();
+            // The only row of the last page is gone: that page is gone too, so show the one before.
+            if (DataGrid1.Items.Count == 1 && DataGrid1.CurrentPageIndex > 0)
+            {
+                DataGrid1.CurrentPageIndex--;
+            }
             // Rebinding removes the deleted row from the grid shown.
             BindToDataGrid();
         }

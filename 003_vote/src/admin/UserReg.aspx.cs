@@ -17,6 +17,10 @@ namespace vote.admin
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			// 在此处放置用户代码以初始化页面
+			if (Session["flag"]==null || Session["flag"].ToString()=="false")
+			{
+				Response.Redirect("../login.aspx");
+			}
 						
 		}
 

@@ -77,6 +77,7 @@ namespace vote.admin
 					}
 					else
 					{
+						rnd();
 						Response.Write("<script>alert('登录失败');</script>");
 						Response.Write("<script>history.go(-2);</script>");
 					}
