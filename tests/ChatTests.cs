@@ -45,6 +45,9 @@ public class ChatTests
 		var (status, body) = Call("EnterRoom", "NickName", ann, "Room", room);
 		Assert.NotEqual(HttpStatusCode.OK, status);
 		Assert.Contains("NickName Already Exists", body);
+		// names differ from the people's only in case
+		(status, body) = Call("EnterRoom", "NickName", ann.ToUpper(), "Room", room);
+		Assert.Contains("NickName Already Exists", body);
 		(status, body) = Call("EnterRoom", "NickName", Unique("cy"), "Room", " ");
 		Assert.NotEqual(HttpStatusCode.OK, status);
 		Assert.Contains("Sorry invalid room name.", body);

@@ -176,6 +176,18 @@ public class VoteTests
 			b.Get("/vote/" + page);
 			Assert.True(b.Location.AbsolutePath == "/vote/login.aspx", page + " -> " + b.Location);
 		}
+		// a poll form posted without the login saves nothing
+		var admin = Admin();
+		string title = Unique("旧"), other = Unique("新");
+		int id = CreatePoll(admin, title, "a\r\nb", 0);
+		foreach (var page in new[] { "voteedit.aspx?voteid=" + id, "savevote.aspx" })
+		{
+			admin.Get("/vote/" + page);
+			(b.Body, b.Location) = (admin.Body, admin.Location);
+			b.Submit("txttitle", other, "vote", "x\r\ny", "votetype", "0", "Button1", "x");
+		}
+		Assert.Equal(id, FindPoll(admin, title));
+		Assert.Equal(0, FindPoll(admin, other));
 	}
 
 	[Fact]

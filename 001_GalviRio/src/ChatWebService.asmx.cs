@@ -165,7 +165,7 @@ namespace GalviRio
 			CheckPersonList();
 			Application.Lock();
 			string[] keyArray=Application.AllKeys;
-			if (keyArray.Length > 0 && Array.IndexOf(keyArray, NickName) > -1)
+			if (keyArray.Length > 0 && Application[NickName] != null)
 			{
 				throw new Exception("NickName Already Exists. Please choose another name.");
 			}

@@ -29,6 +29,7 @@ namespace vote
 		private void Page_Load(object sender, System.EventArgs e)
 		{
 			Server.Execute("flag.aspx");
+			if (Response.IsRequestBeingRedirected) Response.End();
 		}
 		
 		private void Button1_Click(object sender, System.EventArgs e)

@@ -22,8 +22,9 @@ namespace vote
         private void Page_Load(object sender, EventArgs e)
         {
             // Runs flag.aspx inside this request on every load, postbacks included, before any
-            // binding.
+            // binding; its redirect to the login page ends this request too.
             Server.Execute("flag.aspx");
+            if (Response.IsRequestBeingRedirected) Response.End();
             // Binding only on first load keeps the user's edits; rebinding on postback would
             // overwrite the text boxes before Button1_Click reads them.
             if (!IsPostBack)
