@@ -61,7 +61,7 @@ namespace vote.admin
 
 		private void SubMit_Click(object sender, System.EventArgs e)
 		{
-			if(Crnd.Text!=Session["rnd"].ToString()) 
+			if(Crnd.Text!=Convert.ToString(Session["rnd"])) 
 			{Response.Redirect("Login.aspx");
 			}
 			else
