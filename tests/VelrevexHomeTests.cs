@@ -156,6 +156,16 @@ public class VelrevexHomeTests
 	}
 
 	[Fact]
+	public void LatestCommentsShowTheirTextAsWritten()
+	{
+		var admin = VelrevexLogin.LoggedIn(host);
+		var name = HostFixture.Unique("<b>评</b>");
+		admin.Get("/velrevex/Admin/Admin_Addpl.aspx");
+		admin.Submit("Title", name, "zuozhe", DateTime.Now.ToString("yyyy/M/d"), "face", "1", "Editor1", "<b>好</b>", "Submit", "添加");
+		Assert.Contains("<a href='#'>&lt;b&gt;好&lt;/b&gt;</a>（姓名：" + WebUtility.HtmlEncode(name) + "，", Open("default.aspx").Body);
+	}
+
+	[Fact]
 	public void NewsBarLeavesOutMovieChannels()
 	{
 		// The news bar selected channels that are neither pictures, software nor photos: the movie

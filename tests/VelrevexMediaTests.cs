@@ -146,4 +146,23 @@ public class VelrevexMediaTests
 		b.Get("/velrevex/SoftView.aspx?ID=1");
 		Assert.Equal(hits + 1, int.Parse(Label(b.Body, "hits")));
 	}
+
+	[Fact]
+	public void GoToPageStaysWithinThePages()
+	{
+		// a page past the last goes to the last, text that is no number keeps the page, one below 1 goes to 1
+		foreach (var path in new[] { "listChanelPic.aspx?id=31", "listClassPic.aspx?id=31&classID=8", "SY_rpead.aspx", "listChanelPhoto.aspx?id=33",
+			"ListClassPhoto.aspx?id=33&classID=10", "listChanelMovie.aspx?id=34", "ListClassMovie.aspx?id=34&classID=11" })
+		{
+			var b = Open("/velrevex/" + path);
+			var last = Label(b.Body, "Label3");
+			b.PostBack("TextBox1", "99", "Button5", "GO");
+			Assert.Equal(last, Label(b.Body, "Label2"));
+			Assert.Matches("<input[^>]*name=\"Button2\"[^>]*disabled", b.Body);
+			b.PostBack("TextBox1", "abc", "Button5", "GO");
+			Assert.Equal(last, Label(b.Body, "Label2"));
+			b.PostBack("TextBox1", "-3", "Button5", "GO");
+			Assert.Equal("1", Label(b.Body, "Label2"));
+		}
+	}
 }

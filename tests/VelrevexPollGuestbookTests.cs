@@ -203,14 +203,16 @@ public class VelrevexPollGuestbookTests
 		try
 		{
 			Assert.StartsWith(Path.Combine(HostFixture.Root, "002_velrevex/src/backup/velrevex."), path);
+			// a view after the backup counts a hit, which the restore takes back
+			int Hits() => int.Parse(Regex.Match(b.Get("/velrevex/NewsView.aspx?id=1"), "<span id=\"Label8\">(\\d+)</span>").Groups[1].Value);
+			int hits = Hits();
 			b.Get("/velrevex/backup.aspx");
 			b.PostBack("txtName", Path.GetFileName(path), "Button1", "还原");
 			Assert.Contains("alert('数据还原成功!!!')", b.Body);
-			// the page restores onto DataBase/DataBase1.mdb
-			Assert.Equal(File.ReadAllBytes(path), File.ReadAllBytes(Path.Combine(HostFixture.Root, "002_velrevex/src/DataBase/DataBase1.mdb")));
 
 			b.PostBack("txtName", "../Web.config", "Button1", "还原");
 			Assert.Contains("alert('数据库名无效!!!')", b.Body);
+			Assert.Equal(hits, Hits());
 		}
 		finally { File.Delete(path); }
 	}

@@ -139,7 +139,7 @@ namespace velrevex
 			while(dr.Read())
 			{
 				htmnav+="  |  ";
-				htmnav+="<a class=Na href='ListClass.aspx?id="+dr["ChannelID"]+"&classID="+dr["ClassID"]+"'>"+dr["ClassName"]+"</a>";
+				htmnav+="<a class=Na href='ListClass.aspx?id="+dr["ChannelID"]+"&classID="+dr["ClassID"]+"'>"+Server.HtmlEncode(Convert.ToString(dr["ClassName"]))+"</a>";
 
 			}
 			dr.Close();

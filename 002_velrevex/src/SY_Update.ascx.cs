@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
@@ -49,7 +50,7 @@ namespace velrevex
 			while(MyDataReader.Read())
 			{
 				// An empty LinkUrl means an internal article shown through NewsView.aspx by its
-				// id; any other value is used as the external link target.
+				// id; any other value is the external link target, if its scheme is let through.
 				if((string)MyDataReader["LinkUrl"]=="")
 				{
 					sub = MyDataReader["Title"].ToString();
@@ -72,7 +73,12 @@ namespace velrevex
 					if (sub.Length > 30)
 						sub = sub.Remove(30, sub.Length-30) + "...";
 					strupnews += "<img src='img/icon4.gif'></img> ";
-					strupnews += "<a href='"+HttpUtility.HtmlAttributeEncode(MyDataReader["LinkUrl"].ToString())+"' target=_blank>"+HttpUtility.HtmlEncode(sub)+"</a><br>";
+					// Only an http or https link, or one without a scheme, is used as the target;
+					// a link with any other scheme gets an empty target.
+					string link=MyDataReader["LinkUrl"].ToString().Trim();
+					if(!Regex.IsMatch(link,"^(?i:https?:|[^:/?#]*([/?#]|$))"))
+						link="";
+					strupnews += "<a href='"+HttpUtility.HtmlAttributeEncode(link)+"' target=_blank>"+HttpUtility.HtmlEncode(sub)+"</a><br>";
 					strupnews +="<br>";
 				}
 			}

@@ -152,7 +152,9 @@ namespace velrevex
 			}
 			else
 			{
-				this.Label2.Text=Convert.ToString(this.TextBox1.Text);
+				int page;
+				if(int.TryParse(this.TextBox1.Text,out page))
+					this.Label2.Text=Convert.ToString(Math.Max(1,Math.Min(page,Convert.ToInt32(this.Label3.Text))));
 				this.databind();
 			}
 		}

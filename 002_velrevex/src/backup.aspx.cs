@@ -119,7 +119,7 @@ namespace velrevex
 				Response.Write("</script>");
 				return;
 			}
-			System.IO.File.Copy(backupPath,Server.MapPath("DataBase/DataBase1.mdb"),true);
+			System.IO.File.Copy(backupPath,Server.MapPath("DataBase/DataBase.mdb"),true);
 				
 			Response.Write("<script>");
 			Response.Write("alert('数据还原成功!!!');");

@@ -147,8 +147,8 @@ namespace velrevex
 		
 		private void Button5_Click(object sender, System.EventArgs e)
 		{
-			// An entry of "0" or an empty box goes to page 1; any other text is passed to databind
-			// unchanged.
+			// An entry of "0" or an empty box goes to page 1; another number is kept between 1 and
+			// the page count in Label3, and other text keeps the current page.
 			if(TextBox1.Text.ToString()=="0")
 			{
 				Label2.Text="1";
@@ -161,7 +161,9 @@ namespace velrevex
 			}
 			else
 			{
-				Label2.Text=System.Convert.ToString(TextBox1.Text);
+				int page;
+				if(int.TryParse(TextBox1.Text,out page))
+					Label2.Text=System.Convert.ToString(Math.Max(1,Math.Min(page,System.Convert.ToInt32(Label3.Text))));
 				databind();
 			
 			}

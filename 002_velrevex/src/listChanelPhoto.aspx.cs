@@ -122,8 +122,8 @@ namespace velrevex
 		}
 
 		/// <summary>
-		/// A "0" or an empty box both go to page 1. Any other text is copied as is and parsed as
-		/// the page number in databind.
+		/// A "0" or an empty box both go to page 1. Another number is kept between 1 and the
+		/// page count in Label3; other text keeps the current page.
 		/// </summary>
 		private void Button5_Click(object sender, System.EventArgs e)
 		{
@@ -140,7 +140,9 @@ namespace velrevex
 			}
 			else
 			{
-				Label2.Text=Convert.ToString(TextBox1.Text);
+				int page;
+				if(int.TryParse(TextBox1.Text,out page))
+					Label2.Text=Convert.ToString(Math.Max(1,Math.Min(page,Convert.ToInt32(Label3.Text))));
 				databind();
 			}
 		}

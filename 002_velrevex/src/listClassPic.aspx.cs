@@ -155,7 +155,9 @@ namespace velrevex
 			}
 			else
 			{
-				Label2.Text=System.Convert.ToString(TextBox1.Text);
+				int page;
+				if(int.TryParse(TextBox1.Text,out page))
+					Label2.Text=System.Convert.ToString(Math.Max(1,Math.Min(page,System.Convert.ToInt32(Label3.Text))));
 				databind();
 			}
 		}

@@ -40,9 +40,9 @@ namespace velrevex
                     this.sub = this.sub.Remove(30, this.sub.Length - 30) + "...";
                 }
                 str3 = str3 + "<img src='img/face" + num + ".gif'></img>：";
-                str3 = str3 + "<a href='#'>" + this.sub + "</a>（姓名：";
-                str3 = str3 + reader["plname"] + "，评论时间：";
-                str3 = str3 + reader["pltime"] + "）";
+                str3 = str3 + "<a href='#'>" + base.Server.HtmlEncode(this.sub) + "</a>（姓名：";
+                str3 = str3 + base.Server.HtmlEncode(reader["plname"].ToString()) + "，评论时间：";
+                str3 = str3 + base.Server.HtmlEncode(reader["pltime"].ToString()) + "）";
                 str3 = str3 + "<br>";
             }
             reader.Close();
