@@ -147,10 +147,10 @@ namespace velrevex
 			myDataReader=myCommand.ExecuteReader();
 			myDataReader.Read();
 			int voteid=Convert.ToInt32(myDataReader["voteid"]);
-			Response.Redirect("voteview.aspx?voteid="+voteid+"");
 			myDataReader.Close();
 			myCommand.Dispose();
 			myConnection.Close();
+			Response.Redirect("voteview.aspx?voteid="+voteid+"");
 		}
 
 		private void Button1_Click(object sender, System.EventArgs e)

@@ -27,8 +27,8 @@ namespace velrevex
 			
 				OleDbCommand myCommand=new OleDbCommand("select count(*) from lyb",myConnection);
 				myConnection.Open();
-				haha.RecordCount=(int)myCommand.ExecuteScalar();
-				myConnection.Close();
+				try{ haha.RecordCount=(int)myCommand.ExecuteScalar(); }
+				finally{ myConnection.Close(); }
 
 				BindGrid();
 			}

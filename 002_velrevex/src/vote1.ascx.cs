@@ -96,10 +96,10 @@ namespace velrevex
 			myDataReader = myCommand.ExecuteReader();
 			myDataReader.Read();
 			int id=Convert.ToInt32(myDataReader["voteid"]);
-			Response.Redirect("voteview.aspx?voteid="+id);
 			myDataReader.Close();
 			myCommand.Dispose();
 			myConnection.Close();
+			Response.Redirect("voteview.aspx?voteid="+id);
 		}
 
 		private void Button1_Click(object sender, System.EventArgs e)

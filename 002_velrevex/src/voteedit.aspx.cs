@@ -51,6 +51,8 @@ namespace velrevex
 						else
 							RadioButtonList1.Items[1].Selected=true;
 			}
+			dr.Close();
+			conn.Close();
 			txttitle.Text=votetitle;
 			txtvote.Text=vote.Replace("|","\n");
 
@@ -103,6 +105,7 @@ namespace velrevex
 			myCommand.Parameters.Add("@votenum", OleDbType.VarWChar).Value = String.Join("|",votenum);
 			myCommand.Parameters.Add("@voteid", OleDbType.Integer).Value = voteid;
 			myCommand.ExecuteNonQuery();
+			myConnection.Close();
 			
 			Response.Write("<script>alert('公告成功更新');</script>");;
 			
