@@ -63,7 +63,7 @@ namespace velrevex
 			while (MyReader.Read())
 			{
 				nNav += "  |  ";
-				nNav += "<a class=Na href='ListClass.aspx?id=" + MyReader["ChannelID"] +"&classID="+MyReader["ClassID"]+ "'>"+MyReader["ClassName"]+"</a>";
+				nNav += "<a class=Na href='ListClass.aspx?id=" + MyReader["ChannelID"] +"&classID="+MyReader["ClassID"]+ "'>"+Server.HtmlEncode(Convert.ToString(MyReader["ClassName"]))+"</a>";
 			}
 			MyReader.Close();
 			objConn.Close();

@@ -88,7 +88,7 @@ namespace velrevex
             OleDbDataReader objDataReader = Comm.ExecuteReader();
             while (objDataReader.Read())
             {
-                sqlStr += "  |  " + "<a class=Na href='ListClass.aspx?id=" + objDataReader["ChannelID"] + "&classID=" + objDataReader["ClassID"] + "'>" + objDataReader["ClassName"] + "</a>";
+                sqlStr += "  |  " + "<a class=Na href='ListClass.aspx?id=" + objDataReader["ChannelID"] + "&classID=" + objDataReader["ClassID"] + "'>" + Server.HtmlEncode(Convert.ToString(objDataReader["ClassName"])) + "</a>";
             }
             objDataReader.Close();
             objConnection.Close();
