@@ -48,6 +48,17 @@ public class VelrevexAdmin2Tests
 		return (b, name, id);
 	}
 
+	// Saving an edit page with the hot option adds 10 to the stored hit count.
+	internal static void HotAddsTen(Browser b, string page, string button = "修改")
+	{
+		string Hits() => Browser.FormFields(b.Get(Admin + page)).Single(f => f.Key == "txthot").Value;
+		Hits();
+		b.Submit("RadioButtonList2", "0", "txthot", "5", "Button1", button);
+		Assert.Equal("5", Hits());
+		b.Submit("RadioButtonList2", "1", "Button1", button);
+		Assert.Equal("15", Hits());
+	}
+
 	void EditAndDelete(Browser b, string kind, string name, string id)
 	{
 		b.Get(Admin + "Admin_Edit" + kind + ".aspx?Soft_ID=" + id);
@@ -58,6 +69,7 @@ public class VelrevexAdmin2Tests
 		Assert.Equal("信息成功更新", Alert(b.Body));
 		b.Get(Admin + "Admin_List" + kind + ".aspx");
 		Assert.Contains(name + "改", b.Body);
+		HotAddsTen(b, "Admin_Edit" + kind + ".aspx?Soft_ID=" + id);
 
 		b.Get(Admin + "Admin_Delete" + kind + ".aspx?Soft_ID=" + id);
 		Assert.Equal("删除成功", Alert(b.Body));
@@ -130,6 +142,7 @@ public class VelrevexAdmin2Tests
 		site.Get("/velrevex/MovieView.aspx?ID=" + id);
 		Assert.Contains("甲丙", site.Body);
 		Assert.Contains("粤语", site.Body);
+		HotAddsTen(b, "Admin_EditMovie.aspx?Movie_ID=" + id);
 
 		b.Get(Admin + "Admin_DeleteMovie.aspx?Movie_ID=" + id);
 		Assert.Equal("影片删除成功", Alert(b.Body));
@@ -203,12 +216,13 @@ public class VelrevexAdmin2Tests
 		Assert.DoesNotContain(site, b.Body);
 	}
 
-	bool LogsIn(string name, string password)
+	// The browser logged in with the given account, or null.
+	Browser LogsIn(string name, string password)
 	{
 		var b = host.Browser();
 		b.Get(Admin + "Admin_Login.aspx");
 		b.PostBack("Textbox1", name, "password", password, "Submit.x", "5", "Submit.y", "5");
-		return b.Location.AbsolutePath.EndsWith("/Admin/Admin_index.aspx");
+		return b.Location.AbsolutePath.EndsWith("/Admin/Admin_index.aspx") ? b : null;
 	}
 
 	[Fact]
@@ -222,22 +236,26 @@ public class VelrevexAdmin2Tests
 		b.Get(Admin + "Admin_AddUser.aspx");
 		b.Submit("AdminName", name, "UPassword", "pw2", "UserName", "另一个", "Tel", "1", "Address", "上海", "Submit", "添加");
 		Assert.Equal("此用户已存在", Alert(b.Body));
-		Assert.True(LogsIn(name, "pw1"));
+		var user = LogsIn(name, "pw1");
+		Assert.NotNull(user);
 
 		b.Get(Admin + "Admin_ListUser.aspx");
 		Assert.Equal(1, Count(b.Body, name));
 		var id = Key(b.Body, name, "Admin_EditUser.aspx");
+		// a 普通管理员 opens their own account, not the seeded admin's (ID 1)
+		Assert.Contains("value=\"" + name + "\"", user.Get(Admin + "Admin_EditUser.aspx?ID=" + id));
+		Assert.DoesNotContain("value=\"" + VelrevexLogin.Name + "\"", user.Get(Admin + "Admin_EditUser.aspx?ID=1"));
 		b.Get(Admin + "Admin_EditUser.aspx?ID=" + id);
 		Assert.Contains("普通管理员", b.Body);
 		b.Submit("UPassword", "pw3", "Submit", "修改");
 		Assert.Equal("用户资料修改成功", Alert(b.Body));
-		Assert.True(LogsIn(name, "pw3"));
+		Assert.NotNull(LogsIn(name, "pw3"));
 		b.Get(Admin + "Admin_ListUser.aspx");
 		Assert.Contains(name + "</td><td>测试员</td><td>2</td>", b.Body);
 
 		b.Get(Admin + "Admin_DeleteUser.aspx?ID=" + id);
 		Assert.Equal("删除成功", Alert(b.Body));
-		Assert.False(LogsIn(name, "pw3"));
+		Assert.Null(LogsIn(name, "pw3"));
 	}
 
 	static string Today => DateTime.Now.ToString("yyyy/M/d");

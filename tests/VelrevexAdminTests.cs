@@ -172,6 +172,7 @@ public class VelrevexAdminTests
 		var b = LoggedIn(host);
 		var name = Unique("栏目");
 		b.Get(Admin + "Admin_AddClass.aspx");
+		Assert.Equal("请先选择频道和父栏目", Alert(b.Submit("ClassName", name, "Submit", "添加栏目")));
 		// channel 13 is the first in the list, after 请选择频道
 		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "13");
 		Assert.Contains("<span id=\"ModuleType\">信息</span>", b.Body);
@@ -216,6 +217,7 @@ public class VelrevexAdminTests
 		var b = LoggedIn(host);
 		var title = Unique("新闻标题");
 		b.Get(Admin + "Admin_AddNews.aspx");
+		Assert.Equal("请先选择频道和栏目", Alert(b.Submit("Title", title, "Button1", "添加新闻")));
 		// channel 13 is the first in the list, after 请选择频道
 		b.Submit("__EVENTTARGET", "ChannelID", "ChannelID", "13");
 		Assert.Contains("<option value=\"5\">ASP.NET</option>", b.Body);
@@ -252,6 +254,10 @@ public class VelrevexAdminTests
 		Assert.Contains("改过的正文", view);
 		var flags = Browser.FormFields(b.Get(Admin + "Admin_EditNews.aspx?ArticleID=" + id));
 		Assert.Equal(new[] { "1", "0", "1" }, new[] { "RadioButtonList1", "RadioButtonList2", "RadioButtonList3" }.Select(n => flags.Single(f => f.Key == n).Value));
+		// a picture chosen from a folder is saved by its name alone
+		b.Upload("File1", "pics/" + picture, "Button2", "上传图片");
+		Assert.Equal(picture, Browser.FormFields(b.Body).Single(f => f.Key == "TextBox1").Value);
+		VelrevexAdmin2Tests.HotAddsTen(b, "Admin_EditNews.aspx?ArticleID=" + id, "修改新闻");
 
 		Assert.Equal("删除成功", Alert(b.Get(Admin + "Admin_DeleteNews.aspx?ArticleID=" + id)));
 		Assert.DoesNotContain(renamed, Site("ListClass.aspx?id=13&classID=5"));
@@ -279,6 +285,9 @@ public class VelrevexAdminTests
 
 		var b = LoggedIn(host);
 		Assert.Contains("<span id=\"Label2\">" + VelrevexLogin.Name + "</span>", b.Get(Admin + "admin_user.aspx?username=" + VelrevexLogin.Name));
+		// the page decodes the name once more, then shows it as text
+		var name = Uri.EscapeDataString(Uri.EscapeDataString("<b>x</b>"));
+		Assert.Contains("<span id=\"Label2\">&lt;b&gt;x&lt;/b&gt;</span>", b.Get(Admin + "admin_user.aspx?username=" + name));
 		Assert.Contains("系统跟踪", b.Get(Admin + "admin_trace.aspx"));
 		Assert.Contains("欢迎使用后台管理系统", b.Get(Admin + "Admin_EditC.aspx"));
 		Assert.Equal(HttpStatusCode.OK, b.Status);

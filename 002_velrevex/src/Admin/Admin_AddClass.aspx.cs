@@ -55,8 +55,12 @@ namespace velrevex.Admin
 		}
 		private void Submit_Click(object sender, System.EventArgs e)
 		{
-			// An empty list gives an empty SelectedValue, and Convert.ToInt32 then throws. This
-			// runs before the try, so that exception is not caught here.
+			// The parent list is empty until a channel is chosen: say so and add nothing.
+			if(ParentID.SelectedValue=="")
+			{
+				Response.Write("<script>alert('请先选择频道和父栏目');</script>");
+				return;
+			}
 			int cid=Convert.ToInt32(ChannelID.SelectedValue);
 			int pid=Convert.ToInt32(ParentID.SelectedValue);
 			//打开连接

@@ -143,8 +143,12 @@ namespace velrevex.Admin
 		{
 			Addtime=System.DateTime.Now.ToShortDateString();
 			CID=Convert.ToInt32(ChannelID.SelectedValue);
-			// A class must be selected before saving. An empty value makes Convert.ToInt32 throw
-			// here, before the try block.
+			// A class must be selected before saving: with an empty class list, say so and add nothing.
+			if(ParentID.SelectedValue=="")
+			{
+				Response.Write("<script>alert('请先选择频道和栏目');</script>");
+				return;
+			}
 			PID=Convert.ToInt32(ParentID.SelectedValue);
 			string s;
 			s=ConfigurationSettings.AppSettings["dbPath"];
@@ -255,9 +259,9 @@ namespace velrevex.Admin
 			string FN;			 //文件名
 			FN=System.IO.Path.GetFileName(s);
 			String FileEx;		 //文件扩展名
-			// Without a dot, LastIndexOf gives -1 and the whole path is compared. The check is
-			// case-sensitive, so "JPG" is refused.
-			FileEx=s.Substring(s.LastIndexOf(".")+1);
+			// Without a dot, LastIndexOf gives -1 and the whole path is compared. The check
+			// ignores case, so "JPG" passes too.
+			FileEx=s.Substring(s.LastIndexOf(".")+1).ToLowerInvariant();
 			if(FileEx=="jpg"||FileEx=="gif"||FileEx=="bmp")
 			{
 				File1.PostedFile.SaveAs(Server.MapPath("loadmoviepic")+"\\"+FN);

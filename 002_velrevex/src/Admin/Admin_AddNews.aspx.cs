@@ -152,7 +152,12 @@ namespace velrevex.Admin
 			Addtime=System.DateTime.Now.ToShortDateString();
 			int cid,pid;
 			cid=Convert.ToInt32(ChannelID.SelectedValue);
-			// An empty class selection makes Convert.ToInt32 throw here, outside the try block.
+			// The class list is empty until a channel is chosen: say so and add nothing.
+			if(ParentID.SelectedValue=="")
+			{
+				Response.Write("<script>alert('请先选择频道和栏目');</script>");
+				return;
+			}
 			pid=Convert.ToInt32(ParentID.SelectedValue);
 			string s;
 			s=ConfigurationSettings.AppSettings["dbPath"];
@@ -287,9 +292,9 @@ namespace velrevex.Admin
 			string FN;			 //文件名
 			FN=System.IO.Path.GetFileName(s);
 			String FileEx;		 //文件扩展名
-			// Without a dot, the whole path is compared and refused. Only lower-case jpg, gif and
-			// bmp pass.
-			FileEx=s.Substring(s.LastIndexOf(".")+1);
+			// Without a dot, the whole path is compared and refused. Only jpg, gif and bmp pass,
+			// in any case.
+			FileEx=s.Substring(s.LastIndexOf(".")+1).ToLowerInvariant();
 			if(FileEx=="jpg"||FileEx=="gif"||FileEx=="bmp")
 			{
 				File1.PostedFile.SaveAs(Server.MapPath("uploadpic")+"\\"+FN);

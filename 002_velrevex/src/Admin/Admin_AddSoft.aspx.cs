@@ -125,6 +125,11 @@ namespace velrevex.Admin
                 int face = Convert.ToInt32(Request.Form["face"]);
                 Addtime = System.DateTime.Now.ToShortDateString();
                 int channelid = Convert.ToInt32(ChannelID.SelectedValue);
+                if(ParentID.SelectedValue=="")
+                {
+                    Response.Write("<script>alert('请先选择频道和栏目');</script>");
+                    return;
+                }
                 int id = Convert.ToInt32(ParentID.SelectedValue);
                 string strCn = ConfigurationSettings.AppSettings["dbPath"];
                 string constr = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(strCn);
@@ -231,7 +236,7 @@ namespace velrevex.Admin
             string filepath = File1.PostedFile.FileName;
             //文件名
             string filename = Path.GetFileName(filepath.Substring(filepath.LastIndexOf("\\") + 1));
-            string hou = filename.Substring(filename.LastIndexOf(".") + 1);
+            string hou = filename.Substring(filename.LastIndexOf(".") + 1).ToLowerInvariant();
             if (hou == "jpg" || hou == "gif" || hou == "bmp")
             {
                 this.File1.PostedFile.SaveAs(this.Server.MapPath("uploadpic") + "\\" + filename);
@@ -249,7 +254,7 @@ namespace velrevex.Admin
             string filepath = File2.PostedFile.FileName;
             //文件名
             string filename = Path.GetFileName(filepath.Substring(filepath.LastIndexOf("\\") + 1));
-            string hou = filename.Substring(filename.LastIndexOf(".") + 1);
+            string hou = filename.Substring(filename.LastIndexOf(".") + 1).ToLowerInvariant();
             if (hou == "rar" || hou == "zip" || hou == "gzip")
             {
                 this.File2.PostedFile.SaveAs(this.Server.MapPath("uploadpic") + "\\" + filename);

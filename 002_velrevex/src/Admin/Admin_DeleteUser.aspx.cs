@@ -14,6 +14,9 @@ namespace velrevex.Admin
 			// 在此处放置用户代码以初始化页面
 			if(Session["AdminName"] == null)
 				Response.Redirect("Admin_Login.aspx");
+			//只有系统管理员可以删除别的用户
+			if(Convert.ToString(Session["Purview"]) != "1" && Convert.ToString(Session["AdminID"]) != Request.QueryString["ID"])
+				Response.Redirect("Admin_Login.aspx");
 			string Sid = Request.QueryString["ID"];
 			int Did = Convert.ToInt32(Sid.Trim());
 			string ConStr = ConfigurationSettings.AppSettings["dbPath"];

@@ -68,6 +68,7 @@ namespace velrevex.Admin
 					Movie_loadpic.Text=myReader["Movie_loadpic"].ToString();
 					Editor1.Text=myReader["Movie_Content"].ToString();
 					txthot.Text=myReader["hits"].ToString();
+					ViewState["i"]=txthot.Text;//保存原点击数，修改时热门在此基础上加10
 					if((bool)myReader["iscmd"])
 						RadioButtonList1.Items[0].Selected=true;
 					else
@@ -118,7 +119,7 @@ namespace velrevex.Admin
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			if(RadioButtonList2.SelectedItem.Value=="1")
-				i=i+10;
+				i=Convert.ToInt32(ViewState["i"])+10;
 			else if(RadioButtonList2.SelectedItem.Value=="0")
 				i=System.Convert.ToInt32(txthot.Text);
 			String BPath=ConfigurationSettings.AppSettings["dbPath"];
@@ -176,8 +177,8 @@ namespace velrevex.Admin
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
 			String FilePath = File1.PostedFile.FileName;
-			String Filename= FilePath.Substring(FilePath.LastIndexOf("\\")+1);//获得图处的文件名
-			String FileEx=FilePath.Substring(FilePath.LastIndexOf(".")+1);//获得文件的后缀名
+			String Filename= System.IO.Path.GetFileName(FilePath.Substring(FilePath.LastIndexOf("\\")+1));//获得图处的文件名
+			String FileEx=FilePath.Substring(FilePath.LastIndexOf(".")+1).ToLowerInvariant();//获得文件的后缀名
 			if(FileEx=="jpg"||FileEx=="gif"||FileEx=="bmp")
 			{
 		  File1.PostedFile.SaveAs(Server.MapPath("loadmoviepic")+"\\"+Filename);

@@ -82,6 +82,7 @@ namespace velrevex.Admin
 				Inputer.Text=myReader["Inputer"].ToString();
 				MY_QQ.Text=myReader["MY_QQ"].ToString();
                 txthot.Text=myReader["Hits"].ToString();
+				ViewState["i"]=txthot.Text;//保存原点击数，修改时热点在此基础上加10
 				TextBox1.Text=myReader["uploadpic"].ToString();
 				if((bool)myReader["iscmd"])
 					RadioButtonList1.Items[0].Selected=true;
@@ -141,7 +142,7 @@ namespace velrevex.Admin
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			if(RadioButtonList2.SelectedItem.Value=="1")
-				i=i+10;
+				i=Convert.ToInt32(ViewState["i"])+10;
 			else if(RadioButtonList2.SelectedItem.Value=="0")
 				i=System.Convert.ToInt32(txthot.Text);
 
@@ -201,8 +202,8 @@ namespace velrevex.Admin
 		private void Button2_Click(object sender, System.EventArgs e)
 		{
 			String FilePath = File1.PostedFile.FileName;
-			String Filename= FilePath.Substring(FilePath.LastIndexOf("\\")+1);//获得图处的文件名
-			String FileEx=FilePath.Substring(FilePath.LastIndexOf(".")+1);//获得文件的后缀名
+			String Filename= System.IO.Path.GetFileName(FilePath.Substring(FilePath.LastIndexOf("\\")+1));//获得图处的文件名
+			String FileEx=FilePath.Substring(FilePath.LastIndexOf(".")+1).ToLowerInvariant();//获得文件的后缀名
 			if(FileEx=="jpg"||FileEx=="gif"||FileEx=="bmp")
 			{
 		  File1.PostedFile.SaveAs(Server.MapPath("uploadpic")+"\\"+Filename);

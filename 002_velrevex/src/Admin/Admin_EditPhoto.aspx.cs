@@ -81,6 +81,7 @@ namespace velrevex.Admin
                     Soft_pass.Text = myDataReader["Soft_pass"].ToString(); 
                     Soft_jibie.Text = myDataReader["Soft_jibie"].ToString(); 
                     txthot.Text=myDataReader["hits"].ToString();
+                    ViewState["i"]=txthot.Text;//保存原点击数，修改时热门在此基础上加10
                     TextBox1.Text=myDataReader["Soft_uploadpic"].ToString();
                     Textbox5.Text=myDataReader["Soft_uploadsoft"].ToString();
                 
@@ -144,7 +145,7 @@ namespace velrevex.Admin
 
 			if (RadioButtonList2.SelectedItem.Value=="1")
 			{
-                i = i + 10;
+                i = Convert.ToInt32(ViewState["i"]) + 10;
 				
 			}
 			else if(RadioButtonList2.SelectedItem.Value=="0")
@@ -232,7 +233,7 @@ namespace velrevex.Admin
 			//上传图片
 			string filepath=File1.PostedFile.FileName;
 			string Namepic=Path.GetFileName(filepath.Substring(filepath.LastIndexOf("\\")+1));
-			string picpoint=filepath.Substring(filepath.LastIndexOf(".")+1);
+			string picpoint=filepath.Substring(filepath.LastIndexOf(".")+1).ToLowerInvariant();
 			if(picpoint=="jpg"||picpoint=="gif"||picpoint=="bmp")
 			{
 				File1.PostedFile.SaveAs(Server.MapPath("uploadpic")+"\\"+Namepic);
@@ -252,7 +253,7 @@ namespace velrevex.Admin
 			//上传文件
 			string filepath=File2.PostedFile.FileName;
 			string Namepic=Path.GetFileName(filepath.Substring(filepath.LastIndexOf("\\")+1));
-			string picpoint=filepath.Substring(filepath.LastIndexOf(".")+1);
+			string picpoint=filepath.Substring(filepath.LastIndexOf(".")+1).ToLowerInvariant();
 			if(picpoint=="rar"||picpoint=="zip"||picpoint=="gzip")
 			{
 				File2.PostedFile.SaveAs(Server.MapPath("uploadpic")+"\\"+Namepic);

@@ -35,6 +35,9 @@ namespace velrevex.Admin
 		{	
 			if(Session["AdminName"]==null)
 				Response.Redirect("Admin_Login.aspx");
+			//只有系统管理员可以修改别的用户，其他级别只能修改自己
+			if(Convert.ToString(Session["Purview"])!="1"&&Convert.ToString(Session["AdminID"])!=Request.QueryString["ID"])
+				Response.Redirect("Admin_Login.aspx");
 			if(!IsPostBack)
 				EditUserDataBind();
 			

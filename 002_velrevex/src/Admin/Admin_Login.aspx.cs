@@ -86,6 +86,7 @@ namespace velrevex.Admin
 					Session["AdminName"]=name;
 					Session["Password"] =password.Text;
 					Session["Purview"]=dr["Purview"];
+					Session["AdminID"]=dr["id"];
 					dr.Close();
 					//精确的记录谁在什么时候使用用户名和密码登陆进后台
 					System.IO.StreamWriter sw =new StreamWriter(Server.MapPath(logfilepath),true,System.Text.Encoding.Default);

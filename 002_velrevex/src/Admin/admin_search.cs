@@ -51,7 +51,7 @@ namespace velrevex.Admin
 	 
 			if(Page.IsValid)
 			{	
-			Response.Redirect("admin_search.aspx?keyword="+key_word.Text.Trim()+"&search_type="+search_type.SelectedItem.Value);
+			Response.Redirect("admin_search.aspx?keyword="+Server.UrlEncode(key_word.Text.Trim())+"&search_type="+search_type.SelectedItem.Value);
 			}
 		 
 		}

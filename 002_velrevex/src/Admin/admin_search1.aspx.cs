@@ -31,8 +31,8 @@ namespace velrevex.Admin
 				 
 			}
 		 
-			string strkeyword=Request.QueryString["keyword"].ToString();
-			string strsearch_type=Request.QueryString["search_type"].ToString();
+			string strkeyword=Convert.ToString(Request.QueryString["keyword"]);
+			string strsearch_type=Convert.ToString(Request.QueryString["search_type"]);
 			string sql=null;
  
 			if(strsearch_type.ToString()=="0")
@@ -76,7 +76,7 @@ namespace velrevex.Admin
 	 
 			if(Page.IsValid)
 			{
-				string linkurl="admin_search.aspx?keyword="+key_word.Text.ToString().Trim()+"&search_type="+search_type.SelectedItem.Value;
+				string linkurl="admin_search.aspx?keyword="+Server.UrlEncode(key_word.Text.ToString().Trim())+"&search_type="+search_type.SelectedItem.Value;
 				Response.Redirect(linkurl); 
 			}
 		}

@@ -20,7 +20,7 @@ namespace velrevex.Admin
 			if(!this.IsPostBack)
 			{
 				string username=Server.UrlDecode(Request.QueryString["username"].ToString());
-				Label2.Text=""+username+"";
+				Label2.Text=""+Server.HtmlEncode(username)+"";
 			}
 		}
 
