@@ -31,8 +31,8 @@ namespace velrevex.Admin
 				 
 			}
 		 
-			string strkeyword=Convert.ToString(Request.QueryString["keyword"]);
-			string strsearch_type=Convert.ToString(Request.QueryString["search_type"]);
+			string strkeyword=""+Request.QueryString["keyword"];
+			string strsearch_type=""+Request.QueryString["search_type"];
 			string sql=null;
  
 			if(strsearch_type.ToString()=="0")
