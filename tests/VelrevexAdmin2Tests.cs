@@ -52,7 +52,7 @@ public class VelrevexAdmin2Tests
 	internal static void HotAddsTen(Browser b, string page, string button = "修改")
 	{
 		string Hits() => Browser.FormFields(b.Get(Admin + page)).Single(f => f.Key == "txthot").Value;
-		Hits();
+		b.Get(Admin + page);
 		b.Submit("RadioButtonList2", "0", "txthot", "5", "Button1", button);
 		Assert.Equal("5", Hits());
 		b.Submit("RadioButtonList2", "1", "Button1", button);
