@@ -235,17 +235,18 @@ public class VoteTests
 	{
 		var b = Admin();
 		string title = "";
+		int Rows() => Regex.Matches(b.Body, "<a href=\"voteedit.aspx\\?voteid=").Count;
 		// at least 11 polls, until the newest stands alone on the last page
-		for (int i = 0; i < 11 || Regex.Matches(b.Body, "<a href=\"voteedit.aspx\\?voteid=").Count != 1; i++)
+		for (int i = 0; i < 11 || Rows() != 1; i++)
 			CreatePoll(b, title = Unique("列表"), "是\r\n否", 0);
 		b.Get("/vote/votelist.aspx");
-		Assert.Equal(10, Regex.Matches(b.Body, "<a href=\"voteedit.aspx\\?voteid=").Count);
+		Assert.Equal(10, Rows());
 		int id = FindPoll(b, title);
 		var delete = Regex.Match(b.Body, "<td>" + id + "</td><td>" + title + @"</td><td><a onclick=""return confirm\(&#39;确认删除吗\?&#39;\);""[^>]*__doPostBack\(&#39;([^&]+)&#39;");
 		Assert.True(delete.Success);
 		b.PostBack("__EVENTTARGET", delete.Groups[1].Value);
 		// the emptied last page gives way to the one before
-		Assert.Equal(10, Regex.Matches(b.Body, "<a href=\"voteedit.aspx\\?voteid=").Count);
+		Assert.Equal(10, Rows());
 		Assert.DoesNotContain(">" + title + "<", b.Body);
 		Assert.Equal(0, FindPoll(b, title));
 	}

@@ -1,6 +1,5 @@
 using System;
 using System.Web;
-using System.Text.RegularExpressions;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
@@ -73,12 +72,9 @@ namespace velrevex
 					if (sub.Length > 30)
 						sub = sub.Remove(30, sub.Length-30) + "...";
 					strupnews += "<img src='img/icon4.gif'></img> ";
-					// Only an http or https link, or one without a scheme, is used as the target;
-					// a link with any other scheme gets an empty target.
-					string link=MyDataReader["LinkUrl"].ToString().Trim();
-					if(!Regex.IsMatch(link,"^(?i:https?:|[^:/?#]*([/?#]|$))"))
-						link="";
-					strupnews += "<a href='"+HttpUtility.HtmlAttributeEncode(link)+"' target=_blank>"+HttpUtility.HtmlEncode(sub)+"</a><br>";
+					// Only an http, https or ftp link, or one without a scheme, is used as the target,
+					// as on SoftView; a link with any other scheme gets an empty target.
+					strupnews += "<a href='"+SoftView.LinkUrl(MyDataReader["LinkUrl"])+"' target=_blank>"+HttpUtility.HtmlEncode(sub)+"</a><br>";
 					strupnews +="<br>";
 				}
 			}

@@ -86,7 +86,7 @@ namespace velrevex
 			
 		}
 
-		private string LinkUrl(object value)
+		internal static string LinkUrl(object value)
 		{
 			string url=Convert.ToString(value).Trim();
 			int colon=url.IndexOf(':');
@@ -100,7 +100,7 @@ namespace velrevex
 						url="";
 				}
 			}
-			return Server.HtmlEncode(url);
+			return HttpUtility.HtmlEncode(url);
 		}
 
 		#region Web 窗体设计器生成的代码
