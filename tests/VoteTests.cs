@@ -163,11 +163,14 @@ public class VoteTests
 		LogIn(b, "admin", "admin", "0");
 		Assert.EndsWith("/vote/Login.aspx", b.Location.AbsolutePath);
 		Assert.Contains("Login1$UserName", b.Body);
-		// a login page kept open past its session leads back to a new one
-		var gone = host.Browser();
-		(gone.Body, gone.Location) = (b.Body, b.Location);
-		gone.Submit("Login1$APassword", "admin", "Login1$Crnd", "1234", "Login1$SubMit", "登录");
-		Assert.Equal((HttpStatusCode.OK, "/vote/Login.aspx"), (gone.Status, gone.Location.AbsolutePath));
+		// a login page kept open past its session leads back to a new one, whatever code it sends
+		foreach (var code in new[] { "1234", "" })
+		{
+			var gone = host.Browser();
+			(gone.Body, gone.Location) = (b.Body, b.Location);
+			gone.Submit("Login1$UserName", "admin", "Login1$APassword", "admin", "Login1$Crnd", code, "Login1$SubMit", "登录");
+			Assert.Equal((HttpStatusCode.OK, "/vote/Login.aspx"), (gone.Status, gone.Location.AbsolutePath));
+		}
 		b.Get("/vote/admin/admin.aspx");
 		Assert.EndsWith("/vote/login.aspx", b.Location.AbsolutePath);
 	}

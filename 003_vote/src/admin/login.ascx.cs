@@ -61,7 +61,7 @@ namespace vote.admin
 
 		private void SubMit_Click(object sender, System.EventArgs e)
 		{
-			if(Crnd.Text!=Convert.ToString(Session["rnd"])) 
+			if(Session["rnd"]==null || Crnd.Text!=Session["rnd"].ToString()) 
 			{Response.Redirect("Login.aspx");
 			}
 			else
