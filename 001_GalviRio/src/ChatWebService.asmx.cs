@@ -367,7 +367,7 @@ namespace GalviRio
 			Application.Lock();
 			string[] keyArray=Application.AllKeys;
 
-			ArrayList roomArray = new ArrayList();
+			ArrayList personArray = new ArrayList();
 			for(int i=0;i<keyArray.Length;i++)
 			{
 				if (Application[keyArray[i]] is Person)
@@ -375,15 +375,15 @@ namespace GalviRio
 					Person person = (Person)Application[keyArray[i]];
 					if (person.CurrentRoom==Room)
 					{
-						roomArray.Add(keyArray[i]);	
+						personArray.Add(keyArray[i]);	
 					}					
 				}
 			}
 			Application.UnLock();
-			string[] returnArray = new string[roomArray.Count];
+			string[] returnArray = new string[personArray.Count];
 			for(int i=0;i<returnArray.Length;i++)
 			{
-				returnArray[i]=(string)roomArray[i];
+				returnArray[i]=(string)personArray[i];
 			}
 			return returnArray;
 		}
