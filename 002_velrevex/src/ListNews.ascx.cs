@@ -22,14 +22,13 @@ namespace velrevex
 
         public string GetNewsList()
         {
-            string[] Strings = new string[6];
-            string str = ConfigurationSettings.AppSettings["dbPath"];
-            string str2 = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + base.Server.MapPath(str);
-            OleDbConnection selectConnection = new OleDbConnection(str2);
-            selectConnection.Open();
-            string str3 = null;
-            string str4 = "select top 11 * from Article where ChannelID=29 order by ArticleID desc";
-            OleDbCommand command = new OleDbCommand(str4, selectConnection);
+            string dbPath = ConfigurationSettings.AppSettings["dbPath"];
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + base.Server.MapPath(dbPath);
+            OleDbConnection conn = new OleDbConnection(strConn);
+            conn.Open();
+            string html = null;
+            string sql = "select top 11 * from Article where ChannelID=29 order by ArticleID desc";
+            OleDbCommand command = new OleDbCommand(sql, conn);
             OleDbDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {
@@ -38,19 +37,13 @@ namespace velrevex
                 {
                     this.sub = this.sub.Remove(30, this.sub.Length - 30) + "...";
                 }
-                str3 = str3 + "<img src='img/icon3.gif'></img> ";
-                Strings[0] = str3;
-                Strings[1] = "<a href='NewsView.aspx?id=";
-                Strings[2] = reader["ArticleID"].ToString();
-                Strings[3] = "' target=_blank>";
-                Strings[4] = this.sub;
-                Strings[5] = "</a><br>";
-                str3 = Strings[0] + Strings[1] + Strings[2] + Strings[3] + Strings[4] + Strings[5];
-                str3 = str3 + "<br>";
+                html = html + "<img src='img/icon3.gif'></img> ";
+                html = html + "<a href='NewsView.aspx?id=" + reader["ArticleID"].ToString() + "' target=_blank>" + this.sub + "</a><br>";
+                html = html + "<br>";
             }
             reader.Close();
-            selectConnection.Close();
-            return str3;
+            conn.Close();
+            return html;
         }
 
         protected override void OnInit(EventArgs e)

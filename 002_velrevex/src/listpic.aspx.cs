@@ -24,11 +24,11 @@ namespace velrevex
 
         private void bind()
         {
-            string str = ConfigurationSettings.AppSettings["dbPath"];
-            string str2 = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + base.Server.MapPath(str);
-            OleDbConnection selectConnection = new OleDbConnection(str2);
-            string selectCommandText = "SELECT * FROM Article where ispic=true order by ArticleID desc";
-            OleDbDataAdapter adapter = new OleDbDataAdapter(selectCommandText, selectConnection);
+            string dbPath = ConfigurationSettings.AppSettings["dbPath"];
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + base.Server.MapPath(dbPath);
+            OleDbConnection conn = new OleDbConnection(strConn);
+            string sql = "SELECT * FROM Article where ispic=true order by ArticleID desc";
+            OleDbDataAdapter adapter = new OleDbDataAdapter(sql, conn);
             DataSet dataSet = new DataSet();
             adapter.Fill(dataSet, "Article");
             this.DataList1.DataSource = dataSet.Tables["Article"];
@@ -37,26 +37,25 @@ namespace velrevex
 
         public string CutLen(string str, int Length)
         {
-            int num = 0;
-            int num2 = 0;
-            string str2 = str;
-            for (int index = 0; index < str2.Length; index++)
+            int width = 0;
+            int count = 0;
+            for (int index = 0; index < str.Length; index++)
             {
-                char ch = str2[index];
-                if (ch > '\x007f')
+                char ch = str[index];
+                if (ch > 127)
                 {
-                    num += 5;
+                    width += 5;
                 }
                 else
                 {
-                    num++;
+                    width++;
                 }
-                if (num > Length)
+                if (width > Length)
                 {
-                    str = str.Substring(0, num2 - 5) + "...";
+                    str = str.Substring(0, count - 5) + "...";
                     break;
                 }
-                num2++;
+                count++;
             }
             return str;
         }

@@ -22,32 +22,32 @@ namespace velrevex
 
         public string GetPL()
         {
-            int num = 0;
-            string str = ConfigurationSettings.AppSettings["dbPath"];
-            string str2 = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + base.Server.MapPath(str);
-            OleDbConnection selectConnection = new OleDbConnection(str2);
-            selectConnection.Open();
-            string str3 = null;
-            string str4 = "select top 12 * from pl order by plid desc";
-            OleDbCommand command = new OleDbCommand(str4, selectConnection);
+            int face = 0;
+            string dbPath = ConfigurationSettings.AppSettings["dbPath"];
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + base.Server.MapPath(dbPath);
+            OleDbConnection conn = new OleDbConnection(strConn);
+            conn.Open();
+            string html = null;
+            string sql = "select top 12 * from pl order by plid desc";
+            OleDbCommand command = new OleDbCommand(sql, conn);
             OleDbDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {
-                num = (int) reader["plface"];
+                face = (int) reader["plface"];
                 this.sub = reader["plcontent"].ToString();
                 if (this.sub.Length > 30)
                 {
                     this.sub = this.sub.Remove(30, this.sub.Length - 30) + "...";
                 }
-                str3 = str3 + "<img src='img/face" + num + ".gif'></img>：";
-                str3 = str3 + "<a href='#'>" + base.Server.HtmlEncode(this.sub) + "</a>（姓名：";
-                str3 = str3 + base.Server.HtmlEncode(reader["plname"].ToString()) + "，评论时间：";
-                str3 = str3 + base.Server.HtmlEncode(reader["pltime"].ToString()) + "）";
-                str3 = str3 + "<br>";
+                html = html + "<img src='img/face" + face + ".gif'></img>：";
+                html = html + "<a href='#'>" + base.Server.HtmlEncode(this.sub) + "</a>（姓名：";
+                html = html + base.Server.HtmlEncode(reader["plname"].ToString()) + "，评论时间：";
+                html = html + base.Server.HtmlEncode(reader["pltime"].ToString()) + "）";
+                html = html + "<br>";
             }
             reader.Close();
-            selectConnection.Close();
-            return str3;
+            conn.Close();
+            return html;
         }
 
         protected override void OnInit(EventArgs e)
