@@ -28,8 +28,8 @@ namespace velrevex
 		}
 		private void CopyRightA()
 		{
-			string connStr = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
-			string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(connStr);
+			string dbPath = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
+			string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 			System.Data.OleDb.OleDbConnection myConn1 = new System.Data.OleDb.OleDbConnection(connExp);
 			try
 			{

@@ -24,8 +24,8 @@ namespace velrevex
 		public string GetDList()
 		{
 			//取出数据
-			string connStr = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
-			string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(connStr);
+			string dbPath = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
+			string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 			System.Data.OleDb.OleDbConnection myConn1 = new System.Data.OleDb.OleDbConnection(connExp);
 			myConn1.Open();
 			string mList=null;
@@ -52,8 +52,8 @@ namespace velrevex
 		public string GetDListTime()
 		{
 			//取出数据
-			string connStr = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
-			string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(connStr);
+			string dbPath = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
+			string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 			System.Data.OleDb.OleDbConnection myConn1 = new System.Data.OleDb.OleDbConnection(connExp);
 			myConn1.Open();
 			string mList=null;

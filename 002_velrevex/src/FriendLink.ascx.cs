@@ -18,8 +18,8 @@ namespace velrevex
 		{
 			if(!this.IsPostBack)
 			{
-				string connStr = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
-				string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(connStr);
+				string dbPath = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
+				string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 				System.Data.OleDb.OleDbConnection myConn = new System.Data.OleDb.OleDbConnection(connExp);
 				string Sql = "SELECT top 16 * FROM link order by linkid desc";
 				System.Data.OleDb.OleDbDataAdapter myOleDA = new System.Data.OleDb.OleDbDataAdapter(Sql,myConn);

@@ -84,8 +84,8 @@ namespace velrevex
 		
 		private void suyuan()
 		{
-			string connStr = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
-			string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(connStr);
+			string dbPath = System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
+			string connExp = "Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 			System.Data.OleDb.OleDbConnection myConn1 = new System.Data.OleDb.OleDbConnection(connExp);
 		
 			try{

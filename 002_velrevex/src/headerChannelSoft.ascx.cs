@@ -41,8 +41,8 @@ namespace velrevex
             string dbp = ConfigurationSettings.AppSettings["dbPath"];
             // dbPath holds an application-relative path, and MapPath turns it into the file path
             // that Jet needs.
-            string DBPath = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
-            OleDbConnection objConnection = new OleDbConnection(DBPath);
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
+            OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
             string sqlStr = null;
             string SQL = "select * from Channel where ChannelID=" + id;
@@ -68,8 +68,8 @@ namespace velrevex
         {
             int id = Convert.ToInt32(Request.QueryString["ID"]);
             string dbp = ConfigurationSettings.AppSettings["dbPath"];
-            string DBPath = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
-            OleDbConnection objConnection = new OleDbConnection(DBPath);
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
+            OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
             string sqlStr = null;
             string SQL = "select * from Class  where ChannelID=" + id;

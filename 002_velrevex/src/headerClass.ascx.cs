@@ -52,8 +52,8 @@ namespace velrevex
             string dbp = ConfigurationSettings.AppSettings["dbPath"];
             // The dbPath setting is a virtual path; MapPath resolves it to the physical database
             // file.
-            string DBPath = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
-            OleDbConnection objConnection = new OleDbConnection(DBPath);
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
+            OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
             string sqlStr = null;
             string SQL = "select * from Channel where ChannelID=" + id;
@@ -79,8 +79,8 @@ namespace velrevex
         {
             int id = Convert.ToInt32(Request.QueryString["ID"]);
             string dbp = ConfigurationSettings.AppSettings["dbPath"];
-            string DBPath = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
-            OleDbConnection objConnection = new OleDbConnection(DBPath);
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
+            OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
             string sqlStr = null;
             string SQL = "select * from Class  where ChannelID=" + id;

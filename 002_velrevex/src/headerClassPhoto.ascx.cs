@@ -51,8 +51,8 @@ namespace velrevex
             string dbp = ConfigurationSettings.AppSettings["dbPath"];
             // MapPath converts the application-relative dbPath setting into the physical file that
             // Jet opens.
-            string DBPath = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
-            OleDbConnection objConnection = new OleDbConnection(DBPath);
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
+            OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
             string sqlStr = null;
             string SQL = "select * from Channel where ChannelID=" + id;
@@ -78,8 +78,8 @@ namespace velrevex
         {
             int id = Convert.ToInt32(Request.QueryString["ID"]);
             string dbp = ConfigurationSettings.AppSettings["dbPath"];
-            string DBPath = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
-            OleDbConnection objConnection = new OleDbConnection(DBPath);
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
+            OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
             string sqlStr = null;
             string SQL = "select * from Class  where ChannelID=" + id;

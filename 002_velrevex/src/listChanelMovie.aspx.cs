@@ -51,8 +51,8 @@ namespace velrevex
 			int page=Convert.ToInt32(Label2.Text);
 
 			string dbp = ConfigurationSettings.AppSettings["dbPath"];
-            string DBPath = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
-			OleDbConnection conn=new OleDbConnection(DBPath);
+            string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
+			OleDbConnection conn=new OleDbConnection(strConn);
 
 			// Rows are ordered by Movie_ID descending, so the highest ids come first.
 			string sql="SELECT * FROM movie where ChannelID="+id+" order by Movie_ID desc";

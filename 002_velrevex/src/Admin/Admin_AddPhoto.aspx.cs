@@ -57,8 +57,8 @@ namespace velrevex.Admin
 		private void ChannelDataBind()
 		{
 			//数据绑定
-			string strCn= ConfigurationSettings.AppSettings["dbPath"];
-			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(strCn); 
+			string dbPath= ConfigurationSettings.AppSettings["dbPath"];
+			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath); 
 			OleDbConnection myCn=new OleDbConnection(constr); 
 			myCn.Open();
 			string strCm="select ChannelID,ChannelName from Channel where ispic=false and isphoto=true";
@@ -105,8 +105,8 @@ namespace velrevex.Admin
 		{
 			//数据绑定
 			int channelid=Convert.ToInt32(ChannelID.SelectedValue);
-			string strCn= ConfigurationSettings.AppSettings["dbPath"];
-			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(strCn);
+			string dbPath= ConfigurationSettings.AppSettings["dbPath"];
+			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 			OleDbConnection myCn=new OleDbConnection(constr);
 			myCn.Open();
 			string strCm="select * from Class where ParentID=2 and ChannelID="+channelid;
@@ -132,8 +132,8 @@ namespace velrevex.Admin
                 return;
             }
             int id = Convert.ToInt32(ParentID.SelectedValue);
-			string strCn= ConfigurationSettings.AppSettings["dbPath"];
-            string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(strCn);
+			string dbPath= ConfigurationSettings.AppSettings["dbPath"];
+            string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 			OleDbConnection myCn=new OleDbConnection(constr);
 			try
 			{

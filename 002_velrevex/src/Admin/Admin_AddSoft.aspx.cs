@@ -56,8 +56,8 @@ namespace velrevex.Admin
 		private void ChannelDataBind()
 		{
 			//数据绑定
-			string strCn= ConfigurationSettings.AppSettings["dbPath"];
-			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(strCn); 
+			string dbPath= ConfigurationSettings.AppSettings["dbPath"];
+			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath); 
 			OleDbConnection myCn=new OleDbConnection(constr); 
 			myCn.Open();
 			string strCm="select ChannelID,ChannelName from Channel where ispic=false and issoft=true";
@@ -104,8 +104,8 @@ namespace velrevex.Admin
 		{
 			//数据绑定
 			int channelid=Convert.ToInt32(ChannelID.SelectedValue);
-			string strCn= ConfigurationSettings.AppSettings["dbPath"];
-			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(strCn);
+			string dbPath= ConfigurationSettings.AppSettings["dbPath"];
+			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 			OleDbConnection myCn=new OleDbConnection(constr);
 			myCn.Open();
 			string strCm="select * from Class where ParentID=2 and ChannelID="+channelid;
@@ -131,8 +131,8 @@ namespace velrevex.Admin
                     return;
                 }
                 int id = Convert.ToInt32(ParentID.SelectedValue);
-                string strCn = ConfigurationSettings.AppSettings["dbPath"];
-                string constr = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(strCn);
+                string dbPath = ConfigurationSettings.AppSettings["dbPath"];
+                string constr = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath);
                 OleDbConnection myCn = new OleDbConnection(constr);
                 try
                 {

@@ -58,9 +58,9 @@ namespace velrevex.Admin
 		private void Submit_Click(object sender, System.EventArgs e)
 		{
 			//添加功能
-			string strCn= ConfigurationSettings.AppSettings["dbPath"];
+			string dbPath= ConfigurationSettings.AppSettings["dbPath"];
 			//添加功能
-			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(strCn);
+			string constr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 			// 建立连接对象
 			OleDbConnection myCn=new OleDbConnection(constr);
 			try

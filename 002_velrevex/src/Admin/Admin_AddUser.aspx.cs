@@ -56,8 +56,8 @@ namespace velrevex.Admin
 
 		private void Submit_Click(object sender, System.EventArgs e)
 		{
-			string ConStr = ConfigurationSettings.AppSettings["dbPath"];
-			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(ConStr);
+			string dbPath = ConfigurationSettings.AppSettings["dbPath"];
+			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath);
 			OleDbConnection Conn = new OleDbConnection(connectionString);
 			try
 			{

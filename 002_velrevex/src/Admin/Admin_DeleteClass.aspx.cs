@@ -22,8 +22,8 @@ namespace velrevex.Admin
 		{
 			string Sid = Request.QueryString["ClassID"].Trim();
 			int Did = Convert.ToInt32(Sid);
-			string ConStr = ConfigurationSettings.AppSettings["dbPath"];
-			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(ConStr);
+			string dbPath = ConfigurationSettings.AppSettings["dbPath"];
+			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath);
 			OleDbConnection Conn = new OleDbConnection(connectionString);
 			try
 			{

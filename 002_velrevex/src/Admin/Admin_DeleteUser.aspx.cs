@@ -19,8 +19,8 @@ namespace velrevex.Admin
 				Response.Redirect("Admin_Login.aspx");
 			string Sid = Request.QueryString["ID"];
 			int Did = Convert.ToInt32(Sid.Trim());
-			string ConStr = ConfigurationSettings.AppSettings["dbPath"];
-			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(ConStr);
+			string dbPath = ConfigurationSettings.AppSettings["dbPath"];
+			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath);
 			OleDbConnection Conn = new OleDbConnection(connectionString);
 			try
 			{

@@ -28,8 +28,8 @@ namespace velrevex.Admin
 		}
 		private void ChannelDataBind()
 		{
-			string ConStr = ConfigurationSettings.AppSettings["dbPath"];
-			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(ConStr);
+			string dbPath = ConfigurationSettings.AppSettings["dbPath"];
+			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath);
 			OleDbConnection Conn = new OleDbConnection(connectionString);
 			try
 			{
@@ -92,8 +92,8 @@ namespace velrevex.Admin
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
 			int cid = Convert.ToInt32(Request.QueryString["ChannelID"].Trim());
-			string ConStr = ConfigurationSettings.AppSettings["dbPath"];
-			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(ConStr);
+			string dbPath = ConfigurationSettings.AppSettings["dbPath"];
+			string connectionString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath);
 			OleDbConnection Conn = new OleDbConnection(connectionString);
 			try
 			{
