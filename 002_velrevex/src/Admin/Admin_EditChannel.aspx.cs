@@ -98,9 +98,9 @@ namespace velrevex.Admin
 			try
 			{
 				Conn.Open();
-				string NperidName;
-				NperidName = "update Channel set ChannelName=?,ReadMe=? where ChannelID=" + cid;
-				OleDbCommand c2 = new OleDbCommand(NperidName,Conn);
+				string strSql;
+				strSql = "update Channel set ChannelName=?,ReadMe=? where ChannelID=" + cid;
+				OleDbCommand c2 = new OleDbCommand(strSql,Conn);
 				c2.Parameters.Add(new OleDbParameter("?", ChannelName.Text));
 				c2.Parameters.Add(new OleDbParameter("?", ReadMe.Text));
 				c2.ExecuteNonQuery();

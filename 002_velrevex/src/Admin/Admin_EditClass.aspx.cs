@@ -35,8 +35,8 @@ namespace velrevex.Admin
 				Conn.Open();
 				string mid = Request.QueryString["ClassID"].Trim();
 				CID = Convert.ToInt32(mid);
-				string NperidName = "select ClassID,ClassName,ReadMe,ParentID,OpenType,ModuleType from Class where ClassID=" + CID;
-				OleDbCommand CmdName = new OleDbCommand(NperidName,Conn);
+				string strSql = "select ClassID,ClassName,ReadMe,ParentID,OpenType,ModuleType from Class where ClassID=" + CID;
+				OleDbCommand CmdName = new OleDbCommand(strSql,Conn);
 				OleDbDataReader rdr = CmdName.ExecuteReader();
 				if(rdr.Read())
 				{
@@ -91,9 +91,9 @@ namespace velrevex.Admin
 				Conn.Open();
 				string mid = Request.QueryString["ClassID"].Trim();
 				CID = Convert.ToInt32(mid);
-				string NperidName;
-				NperidName = "update Class set ClassName=?,ReadMe=? where ClassID=" + CID;
-				OleDbCommand CmdName = new OleDbCommand(NperidName,Conn);
+				string strSql;
+				strSql = "update Class set ClassName=?,ReadMe=? where ClassID=" + CID;
+				OleDbCommand CmdName = new OleDbCommand(strSql,Conn);
 				CmdName.Parameters.Add(new OleDbParameter("?", ClassName.Text));
 				CmdName.Parameters.Add(new OleDbParameter("?", ReadMe.Text));
 				CmdName.ExecuteNonQuery();

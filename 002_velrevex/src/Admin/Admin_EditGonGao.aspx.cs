@@ -38,8 +38,8 @@ namespace velrevex.Admin
 			try
 			{
 				Conn.Open();
-				string NperidName = "select ID,Title,GonGao,zuozhe,Addtime from GonGao where ID=" + CID;
-				OleDbCommand CmdName = new OleDbCommand(NperidName,Conn);
+				string strSql = "select ID,Title,GonGao,zuozhe,Addtime from GonGao where ID=" + CID;
+				OleDbCommand CmdName = new OleDbCommand(strSql,Conn);
 				OleDbDataReader rdr = CmdName.ExecuteReader();
 				if(rdr.Read())
 				{
@@ -92,9 +92,9 @@ namespace velrevex.Admin
 			{
 				int CID = Convert.ToInt32(Request.QueryString["ID"].Trim());
 				Conn.Open();
-				string NperidName;
-				NperidName = "Update  GonGao set Title=?,GonGao=?,zuozhe=?,Addtime=? where ID=" + CID ;
-				OleDbCommand CmdName = new OleDbCommand(NperidName,Conn);
+				string strSql;
+				strSql = "Update  GonGao set Title=?,GonGao=?,zuozhe=?,Addtime=? where ID=" + CID ;
+				OleDbCommand CmdName = new OleDbCommand(strSql,Conn);
 				CmdName.Parameters.Add(new OleDbParameter("?", Title.Text));
 				CmdName.Parameters.Add(new OleDbParameter("?", Editor1.Text));
 				CmdName.Parameters.Add(new OleDbParameter("?", zuozhe.Text));

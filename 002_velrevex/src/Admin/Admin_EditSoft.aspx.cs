@@ -56,7 +56,7 @@ namespace velrevex.Admin
 		//绑定指定ID的产品信息
 		private void CDataBind()
 		{
-			int ProductID = Convert.ToInt32(Request.QueryString["Soft_ID"].Trim());
+			int SoftID = Convert.ToInt32(Request.QueryString["Soft_ID"].Trim());
             string dbPath = ConfigurationSettings.AppSettings["dbPath"];
             string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath);
             OleDbConnection conn = new OleDbConnection(strConn);
@@ -64,7 +64,7 @@ namespace velrevex.Admin
             try
             {
                 conn.Open();
-                string strSql = "select * from soft where Soft_ID=" + ProductID;
+                string strSql = "select * from soft where Soft_ID=" + SoftID;
                 OleDbCommand myComm = new OleDbCommand(strSql, conn);
                 OleDbDataReader myDataReader = myComm.ExecuteReader();
                 
@@ -161,7 +161,7 @@ namespace velrevex.Admin
             OleDbConnection conn = new OleDbConnection(strConn);
             try
             {
-                int ProductID = Convert.ToInt32(Request.QueryString["Soft_ID"].Trim());
+                int SoftID = Convert.ToInt32(Request.QueryString["Soft_ID"].Trim());
                 conn.Open();
                 string strSql = "Update soft set Soft_Name=?," +
                     "Soft_WebSiteName=?," +
@@ -181,7 +181,7 @@ namespace velrevex.Admin
                     "iscmd=" + RadioButtonList1.SelectedItem.Value + "," +
                     "ishot=" + RadioButtonList2.SelectedItem.Value + "," +
                     "hits=" + i +
-                    " where Soft_ID=" + ProductID;
+                    " where Soft_ID=" + SoftID;
                 OleDbCommand myComm = new OleDbCommand(strSql, conn);
                 myComm.Parameters.AddWithValue("Soft_Name", Soft_Name.Text);
                 myComm.Parameters.AddWithValue("Soft_WebSiteName", Soft_WebSiteName.Text);

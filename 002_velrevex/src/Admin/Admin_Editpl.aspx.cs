@@ -35,7 +35,7 @@ namespace velrevex.Admin
 		//绑定指定ID的评论信息
 		private void CDataBind()
 		{
-            int ProductID = Convert.ToInt32(Request.QueryString["ID"].Trim());
+            int plid = Convert.ToInt32(Request.QueryString["ID"].Trim());
             string dbPath = ConfigurationSettings.AppSettings["dbPath"];
             string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath);
             OleDbConnection conn = new OleDbConnection(strConn);
@@ -43,7 +43,7 @@ namespace velrevex.Admin
             try
             {
                 conn.Open();
-                string strSql = "select plname,plcontent,pltime from pl where plid=" + ProductID;
+                string strSql = "select plname,plcontent,pltime from pl where plid=" + plid;
                 OleDbCommand myComm = new OleDbCommand(strSql, conn);
                 OleDbDataReader myDataReader = myComm.ExecuteReader();
                 
@@ -101,11 +101,11 @@ namespace velrevex.Admin
             OleDbConnection conn = new OleDbConnection(strConn);
             try
             {
-                int ProductID = Convert.ToInt32(Request.QueryString["ID"].Trim());
+                int plid = Convert.ToInt32(Request.QueryString["ID"].Trim());
                 conn.Open();
                 string strSql = "Update pl set plname=?," +
                     "plcontent=?," +
-                    "pltime=? where plid=" + ProductID;
+                    "pltime=? where plid=" + plid;
                 OleDbCommand myComm = new OleDbCommand(strSql, conn);
                 myComm.Parameters.AddWithValue("plname", Title.Text);
                 myComm.Parameters.AddWithValue("plcontent", Editor1.Text);
