@@ -34,7 +34,7 @@ namespace vote
 		
 		private void Button1_Click(object sender, System.EventArgs e)
 		{
-			string constr="10";
+			int maxItems=10;
 			string votetype = Request.Form["votetype"];
 			string votelist;
  
@@ -45,7 +45,7 @@ namespace vote
 			string[] sArray=Regex.Split(votelist,"\r\n");	//解析 回车符 所需投票项目
 			int t=0;
 
-			int i,j,k;
+			int i,j;
 			for (i=0;i<sArray.Length;i++)
 			{
 				if(sArray[i]!="" && sArray[i]!=" ")
@@ -53,7 +53,7 @@ namespace vote
 					vote_1=vote_1+""+sArray[i]+"|";
 					t++;
 				}
-				if(i>(Convert.ToInt32(constr)-1))
+				if(i>(maxItems-1))
 				break;
 			}
 
