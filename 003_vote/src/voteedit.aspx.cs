@@ -130,9 +130,5 @@ namespace vote
                 isCommended = 0;
             }
         }
-
-        public voteedit()
-        {
-        }
     }
 }

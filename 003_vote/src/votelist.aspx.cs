@@ -89,9 +89,5 @@ namespace vote
             DataGrid1.CurrentPageIndex = e.NewPageIndex;
             BindToDataGrid();
         }
-
-        public votelist()
-        {
-        }
     }
 }

@@ -92,9 +92,5 @@ namespace Dundas.Charting.WebControl.Samples
         {
             Load += new EventHandler(Page_Load);
         }
-
-        public ImageMapPieToolTip()
-        {
-        }
     }
 }
