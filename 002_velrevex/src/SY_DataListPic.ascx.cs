@@ -24,8 +24,8 @@ namespace velrevex
 				string OleDbPath=System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
 				// The configured dbPath is a virtual path, and MapPath turns it into the file path
 				// Jet needs.
-				string strBirthStory=Server.MapPath(OleDbPath);
-				string StrConn="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+strBirthStory;
+				string dbFile=Server.MapPath(OleDbPath);
+				string StrConn="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+dbFile;
 				System.Data.OleDb.OleDbConnection MyConnection=new System.Data.OleDb.OleDbConnection(StrConn);
 
 
@@ -52,10 +52,9 @@ namespace velrevex
 		{
 			int i=0,j=0;
 			char  c;
-			string  t=str;
-			for(int m=0;m<t.Length;m++)
+			for(int m=0;m<str.Length;m++)
 			{
-				c=t[m];
+				c=str[m];
 				if(c>127) 
 					i+=2;
 				else 

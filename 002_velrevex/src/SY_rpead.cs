@@ -35,9 +35,9 @@ namespace velrevex
 		{
 			int position=Convert.ToInt32(Label2.Text);
 			
-			string conndb;
-			conndb=ConfigurationSettings.AppSettings["dbPath"];
-			string strConnect = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(conndb); //建立连接
+			string dbPath;
+			dbPath=ConfigurationSettings.AppSettings["dbPath"];
+			string strConnect = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath); //建立连接
 			OleDbConnection conn = new OleDbConnection(strConnect);
 			
 			string Sqlstr="SELECT * FROM Article where ispic=true order by ArticleID desc";
@@ -72,7 +72,7 @@ namespace velrevex
 			char[] a=str.ToCharArray(); 
 			for(int i=0;i<a.Length;i++) 
 			{ 
-				char b=(char)a[i]; 
+				char b=a[i]; 
 				if(b>127) 
 					l+=2; 
 				else 

@@ -50,7 +50,7 @@ public class heardChannelPic : System.Web.UI.UserControl
 			
 			string cna="栏目首页";
 
-			string content=(string)cna;
+			string content=cna;
 
 			while(myda.Read())
 			{

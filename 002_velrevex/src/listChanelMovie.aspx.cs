@@ -93,10 +93,8 @@ namespace velrevex
 		public string CutLen(string str, int Length)
 		{ 
 			int i=0,j=0;
-			char c;
-			foreach(char c_loopVariable in str)
+			foreach(char c in str)
 			{
-				c = c_loopVariable;
 				if(c>127)
 				{
 					i+=2;

@@ -71,10 +71,9 @@ namespace velrevex
 		{
 			int i=0,j=0;
 			char[] ch;
-			string st=str;
-			for(int y=0;y<st.Length;y++)
+			for(int y=0;y<str.Length;y++)
 			{
-				ch=st.ToCharArray(y,1);
+				ch=str.ToCharArray(y,1);
 				if(ch[0]>127)
 					i+=2;
 				else
