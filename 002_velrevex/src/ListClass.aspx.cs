@@ -104,14 +104,14 @@ namespace velrevex
 			OleDbCommand cmd=new OleDbCommand(sql,conn);
 			
 			OleDbDataReader dr=cmd.ExecuteReader();
-			string a="栏目首页";
-			string tempName=a;
+			string subname="栏目首页";
+			string tempName=subname;
 			while(dr.Read())
 			{
 				tempName=(string)dr["ChannelName"];
 				htmnav+="  |  ";
 
-				htmnav+="<a class=Na href='ListChannel.aspx?id="+dr["ChannelID"]+"'>"+a+"</a>";
+				htmnav+="<a class=Na href='ListChannel.aspx?id="+dr["ChannelID"]+"'>"+subname+"</a>";
 
 			}
 			dr.Close();

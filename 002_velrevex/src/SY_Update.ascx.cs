@@ -29,8 +29,8 @@ namespace velrevex
 			//打开数据库
 			string OleDbPath=System.Configuration.ConfigurationSettings.AppSettings["dbPath"];
 			
-			string strBirthStory=Server.MapPath(OleDbPath);
-			string StrConn="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+strBirthStory;
+			string dbFile=Server.MapPath(OleDbPath);
+			string StrConn="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+dbFile;
 			System.Data.OleDb.OleDbConnection MyConnection=new System.Data.OleDb.OleDbConnection(StrConn);
 			MyConnection.Open();
 

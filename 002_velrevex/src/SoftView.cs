@@ -43,9 +43,9 @@ namespace velrevex
 		{
 			int ID=Convert.ToInt32(Request.QueryString["ID"]);
 			
-			string conndb;
-			conndb=ConfigurationSettings.AppSettings["dbPath"];
-			string strConnect = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(conndb); //建立连接
+			string dbPath;
+			dbPath=ConfigurationSettings.AppSettings["dbPath"];
+			string strConnect = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbPath); //建立连接
 			OleDbConnection conn = new OleDbConnection(strConnect);
 			conn.Open();
 			

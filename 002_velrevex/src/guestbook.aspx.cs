@@ -64,7 +64,7 @@ namespace velrevex
 			if (IsValid)
 			{
 				Addtime = System.DateTime.Now.ToString();				
-				int checkbox = Convert.ToInt32(Request.Form["face"].ToString());
+				int face = Convert.ToInt32(Request.Form["face"].ToString());
 				string strPath = System.Configuration.ConfigurationSettings.AppSettings["lyb"];
 				string strConnString = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(strPath);
 				OleDbConnection objConn = new OleDbConnection(strConnString);
@@ -82,7 +82,7 @@ namespace velrevex
 					objCmd.Parameters.Add(new OleDbParameter("qq", Server.HtmlEncode(qq.Text)));
 					objCmd.Parameters.Add(new OleDbParameter("mail", Server.HtmlEncode(mail.Text)));
 					objCmd.Parameters.Add(new OleDbParameter("www", Server.HtmlEncode(www.Text)));
-					objCmd.Parameters.Add(new OleDbParameter("face", checkbox));
+					objCmd.Parameters.Add(new OleDbParameter("face", face));
 					objCmd.Parameters.Add(new OleDbParameter("content", Server.HtmlEncode(content.Text.ToString()).Replace("\r\n", "<br>")));
 					objCmd.Parameters.Add(new OleDbParameter("Addtime", Addtime));
 					// 创建指定的OleDbCommand对象的动态记录集

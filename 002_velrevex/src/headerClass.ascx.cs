@@ -41,7 +41,7 @@ namespace velrevex
         }
         #region  导航条
         /// <summary>
-        /// Builds the single "channel home" link to ListChannel.aspx; sqlStr stays null when the ID
+        /// Builds the single "channel home" link to ListChannel.aspx; htmnav stays null when the ID
         /// matches no Channel row.
         /// </summary>
         public string Naviget001()
@@ -55,21 +55,21 @@ namespace velrevex
             string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
             OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
-            string sqlStr = null;
+            string htmnav = null;
             string SQL = "select * from Channel where ChannelID=" + id;
             OleDbCommand Comm = new OleDbCommand(SQL, objConnection);
             OleDbDataReader objDataReader = Comm.ExecuteReader();
-            String strResult = "栏目首页";
+            String subname = "栏目首页";
             while (objDataReader.Read())
             {
                 string channelName = (string)objDataReader["ChannelName"];
                 // The channel id comes from the row, not the query string, and the caption is the
                 // same fixed text on every call.
-                sqlStr += "  |  " + "<a class=Na href='ListChannel.aspx?id=" + objDataReader["ChannelID"] + "'>" + strResult + "</a>";
+                htmnav += "  |  " + "<a class=Na href='ListChannel.aspx?id=" + objDataReader["ChannelID"] + "'>" + subname + "</a>";
             }
             objDataReader.Close();
             objConnection.Close();
-            return sqlStr;
+            return htmnav;
         }
         /// <summary>
         /// Builds one ListClass.aspx link per Class row of the channel, each preceded by "  |  ",
@@ -82,17 +82,17 @@ namespace velrevex
             string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
             OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
-            string sqlStr = null;
+            string htmnav = null;
             string SQL = "select * from Class  where ChannelID=" + id;
             OleDbCommand Comm = new OleDbCommand(SQL, objConnection);
             OleDbDataReader objDataReader = Comm.ExecuteReader();
             while (objDataReader.Read())
             {
-                sqlStr += "  |  " + "<a class=Na href='ListClass.aspx?id=" + objDataReader["ChannelID"] + "&classID=" + objDataReader["ClassID"] + "'>" + Server.HtmlEncode(Convert.ToString(objDataReader["ClassName"])) + "</a>";
+                htmnav += "  |  " + "<a class=Na href='ListClass.aspx?id=" + objDataReader["ChannelID"] + "&classID=" + objDataReader["ClassID"] + "'>" + Server.HtmlEncode(Convert.ToString(objDataReader["ClassName"])) + "</a>";
             }
             objDataReader.Close();
             objConnection.Close();
-            return sqlStr;
+            return htmnav;
         }
         #endregion
 

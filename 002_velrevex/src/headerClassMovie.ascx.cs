@@ -45,20 +45,20 @@ namespace velrevex
             string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
             OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
-            string sqlStr = null;
+            string htmnav = null;
             string SQL = "select * from Channel where ChannelID=" + id;
             OleDbCommand Comm = new OleDbCommand(SQL, objConnection);
             OleDbDataReader objDataReader = Comm.ExecuteReader();
-            String strResult = "栏目首页";
+            String subname = "栏目首页";
             while (objDataReader.Read())
             {
                 string channelName = (string)objDataReader["ChannelName"];
                 // Every link gets the same fixed caption, prefixed by the "  |  " separator.
-                sqlStr += "  |  " + "<a class=Na href='listChanelMovie.aspx?id=" + objDataReader["ChannelID"] + "'>" + strResult + "</a>";
+                htmnav += "  |  " + "<a class=Na href='listChanelMovie.aspx?id=" + objDataReader["ChannelID"] + "'>" + subname + "</a>";
             }
             objDataReader.Close();
             objConnection.Close();
-            return sqlStr;
+            return htmnav;
         }
         /// <summary>
         /// Returns one ListClassMovie.aspx link per class of the channel, passing channel id and
@@ -71,17 +71,17 @@ namespace velrevex
             string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
             OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
-            string sqlStr = null;
+            string htmnav = null;
             string SQL = "select * from Class  where ChannelID=" + id;
             OleDbCommand Comm = new OleDbCommand(SQL, objConnection);
             OleDbDataReader objDataReader = Comm.ExecuteReader();
             while (objDataReader.Read())
             {
-                sqlStr += "  |  " + "<a class=Na href='ListClassMovie.aspx?id=" + objDataReader["ChannelID"] + "&classID=" + objDataReader["ClassID"] + "'>" + Server.HtmlEncode(Convert.ToString(objDataReader["ClassName"])) + "</a>";
+                htmnav += "  |  " + "<a class=Na href='ListClassMovie.aspx?id=" + objDataReader["ChannelID"] + "&classID=" + objDataReader["ClassID"] + "'>" + Server.HtmlEncode(Convert.ToString(objDataReader["ClassName"])) + "</a>";
             }
             objDataReader.Close();
             objConnection.Close();
-            return sqlStr;
+            return htmnav;
         }
         #endregion
 

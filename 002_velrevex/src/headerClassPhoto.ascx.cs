@@ -54,21 +54,21 @@ namespace velrevex
             string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
             OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
-            string sqlStr = null;
+            string htmnav = null;
             string SQL = "select * from Channel where ChannelID=" + id;
             OleDbCommand Comm = new OleDbCommand(SQL, objConnection);
             OleDbDataReader objDataReader = Comm.ExecuteReader();
-            String strResult = "栏目首页";
+            String subname = "栏目首页";
             while (objDataReader.Read())
             {
                 string channelName = (string)objDataReader["ChannelName"];
                 // The caption is fixed text, the same for every channel, and the link is preceded
                 // by "  |  ".
-                sqlStr += "  |  " + "<a class=Na href='listChanelPhoto.aspx?id=" + objDataReader["ChannelID"] + "'>" + strResult + "</a>";
+                htmnav += "  |  " + "<a class=Na href='listChanelPhoto.aspx?id=" + objDataReader["ChannelID"] + "'>" + subname + "</a>";
             }
             objDataReader.Close();
             objConnection.Close();
-            return sqlStr;
+            return htmnav;
         }
         /// <summary>
         /// Returns one ListClassPhoto.aspx link per Class row of the channel, each carrying both
@@ -81,17 +81,17 @@ namespace velrevex
             string strConn = "Provider=Microsoft.Jet.OleDb.4.0;Data Source=" + Server.MapPath(dbp);
             OleDbConnection objConnection = new OleDbConnection(strConn);
             objConnection.Open();
-            string sqlStr = null;
+            string htmnav = null;
             string SQL = "select * from Class  where ChannelID=" + id;
             OleDbCommand Comm = new OleDbCommand(SQL, objConnection);
             OleDbDataReader objDataReader = Comm.ExecuteReader();
             while (objDataReader.Read())
             {
-                sqlStr += "  |  " + "<a class=Na href='ListClassPhoto.aspx?id=" + objDataReader["ChannelID"] + "&classID=" + objDataReader["ClassID"] + "'>" + Server.HtmlEncode(Convert.ToString(objDataReader["ClassName"])) + "</a>";
+                htmnav += "  |  " + "<a class=Na href='ListClassPhoto.aspx?id=" + objDataReader["ChannelID"] + "&classID=" + objDataReader["ClassID"] + "'>" + Server.HtmlEncode(Convert.ToString(objDataReader["ClassName"])) + "</a>";
             }
             objDataReader.Close();
             objConnection.Close();
-            return sqlStr;
+            return htmnav;
         }
         #endregion
 

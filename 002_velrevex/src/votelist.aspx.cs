@@ -94,13 +94,13 @@ namespace velrevex
 		{
 			// DataKeys holds voteid only because BindToDataGrid sets DataKeyField before binding.
 			string id=DataGrid1.DataKeys[e.Item.ItemIndex].ToString();//获取预删除产品在CataLog容器中的ID标识。
-			int productListID=int.Parse(id);//转换数据类型为整型。																			
+			int voteid=int.Parse(id);//转换数据类型为整型。																			
             string mySqlConString = "provider=Microsoft.jet.OLEDB.4.0;data Source=" + Server.MapPath("vote.Mdb") + ";";
-			string myDeleteStr="delete from vote where voteid="+productListID+"";				
+			string myDeleteStr="delete from vote where voteid="+voteid+"";				
 			OleDbConnection myCon=new OleDbConnection(mySqlConString);
 			myCon.Open();
-			OleDbCommand myupdate=new OleDbCommand(myDeleteStr,myCon);
-			myupdate.ExecuteNonQuery();//删除容器中的数据
+			OleDbCommand mydelete=new OleDbCommand(myDeleteStr,myCon);
+			mydelete.ExecuteNonQuery();//删除容器中的数据
 			myCon.Close();
 			BindToDataGrid();//从新捆定函数。
 		}
