@@ -65,7 +65,6 @@ namespace velrevex.Admin
 			String SqlStr="select * from link where linkid="+i;
 			OleDbCommand SqlCommand=new OleDbCommand(SqlStr,Conn);
 			OleDbDataReader myReader=SqlCommand.ExecuteReader();
-			String ClassName=Convert.ToString(ChannelID.SelectedItem);
 			int ChannelID_Temp=Convert.ToInt32(ChannelID.SelectedValue);
 			//将myReader的信息填充进来相应的Web表单控件
 			if(myReader.Read())
@@ -74,7 +73,6 @@ namespace velrevex.Admin
 				dizhi.Text=myReader["dizhi"].ToString();
 				logo.Text=myReader["logo"].ToString();
 				jianjie.Text=myReader["jianjie"].ToString();
-				ClassName=myReader["name"].ToString();
 				ChannelID_Temp=(int)myReader["id"];
 				ChannelID.SelectedValue=ChannelID_Temp.ToString();
 				myReader.Close();

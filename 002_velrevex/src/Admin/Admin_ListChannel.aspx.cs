@@ -47,7 +47,7 @@ namespace velrevex.Admin
 			DataSet nwdDataSet=new DataSet();
 			nwdAdapter.Fill(nwdDataSet,haha.PageSize * (haha.CurrentPageIndex-1) ,haha.PageSize,"CurDataTable");
 			nwdAdapter.Fill(nwdDataSet,"AllDataTable");
-			ChannelGrid.VirtualItemCount = (int)nwdDataSet.Tables["AllDataTable"].Rows.Count;
+			ChannelGrid.VirtualItemCount = nwdDataSet.Tables["AllDataTable"].Rows.Count;
 			this.ChannelGrid.DataSource = nwdDataSet.Tables["CurDataTable"] ; 
 			this.ChannelGrid.DataBind();
 			//下面的是设置AspNetPager上要显示的信息

@@ -48,7 +48,7 @@ namespace velrevex.Admin
 			DataSet nwdDataSet=new DataSet();
 			nwdAdapter.Fill(nwdDataSet,haha.PageSize * (haha.CurrentPageIndex-1) ,haha.PageSize,"CurDataTable");
 			nwdAdapter.Fill(nwdDataSet,"AllDataTable");
-			ClassGrid.VirtualItemCount = (int)nwdDataSet.Tables["AllDataTable"].Rows.Count;
+			ClassGrid.VirtualItemCount = nwdDataSet.Tables["AllDataTable"].Rows.Count;
 			this.ClassGrid.DataSource = nwdDataSet.Tables["CurDataTable"] ; 
 			this.ClassGrid.DataBind();
 			//下面的是设置AspNetPager上要显示的信息

@@ -48,7 +48,7 @@ namespace velrevex.Admin
 			DataSet nwdDataSet=new DataSet();
 			nwdAdapter.Fill(nwdDataSet,haha.PageSize * (haha.CurrentPageIndex-1) ,haha.PageSize,"CurDataTable");
 			nwdAdapter.Fill(nwdDataSet,"AllDataTable");
-			NewsGrid.VirtualItemCount = (int)nwdDataSet.Tables["AllDataTable"].Rows.Count;
+			NewsGrid.VirtualItemCount = nwdDataSet.Tables["AllDataTable"].Rows.Count;
 			this.NewsGrid.DataSource = nwdDataSet.Tables["CurDataTable"] ; 
 			this.NewsGrid.DataBind();
 			//下面的是作用是设置AspNetPager控件上要显示的信息。AspNetPager是.Net 下的一个开源控件。

@@ -48,7 +48,7 @@ namespace velrevex.Admin
 			DataSet nwdDataSet=new DataSet();
 			nwdAdapter.Fill(nwdDataSet,haha.PageSize * (haha.CurrentPageIndex-1) ,haha.PageSize,"CurDataTable");
 			nwdAdapter.Fill(nwdDataSet,"AllDataTable");
-			GonGaoGrid.VirtualItemCount = (int)nwdDataSet.Tables["AllDataTable"].Rows.Count;
+			GonGaoGrid.VirtualItemCount = nwdDataSet.Tables["AllDataTable"].Rows.Count;
 			this.GonGaoGrid.DataSource = nwdDataSet.Tables["CurDataTable"] ; 
 			this.GonGaoGrid.DataBind();
 			//下面的是将AspNetPage上要显示 的信息初始化。
