@@ -93,20 +93,20 @@ namespace velrevex.Admin
 			string connstr="Provider=Microsoft.Jet.OleDb.4.0;Data Source="+Server.MapPath(dbPath);
 			OleDbConnection conn=new OleDbConnection(connstr);
 			string sql="";
-			CheckBox CBExport;
+			CheckBox CBSelect;
 			OleDbCommand mycommand1=new OleDbCommand();
 			foreach(DataGridItem dgi in GonGaoGrid.Items)
 			{
 
-				CBExport=(CheckBox)dgi.FindControl("selects");
-				if(CBExport.Checked)
+				CBSelect=(CheckBox)dgi.FindControl("selects");
+				if(CBSelect.Checked)
 				{
 					int plid=int.Parse(((Label)dgi.FindControl("seleid")).Text.Trim());
 					if(sql!="")
 						sql=sql + ",?";
 					else
 						sql="?";
-					mycommand1.Parameters.Add(new OleDbParameter("plid"+mycommand1.Parameters.Count.ToString(),(object)plid));
+					mycommand1.Parameters.Add(new OleDbParameter("plid"+mycommand1.Parameters.Count.ToString(),plid));
 				}
 				
 			}
@@ -117,7 +117,6 @@ namespace velrevex.Admin
 				mycommand1.CommandText=sql1;
 				mycommand1.Connection=conn;
 				mycommand1.ExecuteNonQuery();
-				sql1="delete from pl where plid in ("+sql+")";
 				mycommand1.ExecuteNonQuery();
 				Response.Write("<script>alert('评论删除成功');</script>");
 				Response.Write("<script>history.go(-1);</script>");
