@@ -74,9 +74,9 @@ namespace velrevex.Admin
 				else
 				{
 					rdr.Close();
-					string Names;
-					Names = "insert into Admin (AdminName,[Password],UserName,Purview,QQ,MSN,SEX,Tel,Address) values (?,?,?,?,?,?,?,?,?)";
-					OleDbCommand cmd2 = new OleDbCommand(Names,Conn);
+					string insertSql;
+					insertSql = "insert into Admin (AdminName,[Password],UserName,Purview,QQ,MSN,SEX,Tel,Address) values (?,?,?,?,?,?,?,?,?)";
+					OleDbCommand cmd2 = new OleDbCommand(insertSql,Conn);
 					cmd2.Parameters.Add(new OleDbParameter("?", AdminName.Text));
 					cmd2.Parameters.Add(new OleDbParameter("?", UPassword.Text));
 					cmd2.Parameters.Add(new OleDbParameter("?", UserName.Text));

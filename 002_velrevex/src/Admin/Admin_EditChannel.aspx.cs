@@ -35,9 +35,9 @@ namespace velrevex.Admin
 			{
 				Conn.Open();
 				int cid = Convert.ToInt32(Request.QueryString["ChannelID"].Trim());
-				string c1 = "select ChannelID,ChannelName,ReadMe,OpenType,ModuleType from Channel where ChannelID=" + cid;
-				OleDbCommand C1 = new OleDbCommand(c1,Conn);
-				OleDbDataReader RDR = C1.ExecuteReader();
+				string sql = "select ChannelID,ChannelName,ReadMe,OpenType,ModuleType from Channel where ChannelID=" + cid;
+				OleDbCommand cmd = new OleDbCommand(sql,Conn);
+				OleDbDataReader RDR = cmd.ExecuteReader();
 				if(RDR.Read())
 				{
 					ChannelName.Text = RDR["ChannelName"].ToString();

@@ -36,8 +36,8 @@ namespace velrevex.Admin
 				string mid = Request.QueryString["ClassID"].Trim();
 				CID = Convert.ToInt32(mid);
 				string strSql = "select ClassID,ClassName,ReadMe,ParentID,OpenType,ModuleType from Class where ClassID=" + CID;
-				OleDbCommand CmdName = new OleDbCommand(strSql,Conn);
-				OleDbDataReader rdr = CmdName.ExecuteReader();
+				OleDbCommand cmd = new OleDbCommand(strSql,Conn);
+				OleDbDataReader rdr = cmd.ExecuteReader();
 				if(rdr.Read())
 				{
 					ClassName.Text = rdr["ClassName"].ToString();
@@ -93,10 +93,10 @@ namespace velrevex.Admin
 				CID = Convert.ToInt32(mid);
 				string strSql;
 				strSql = "update Class set ClassName=?,ReadMe=? where ClassID=" + CID;
-				OleDbCommand CmdName = new OleDbCommand(strSql,Conn);
-				CmdName.Parameters.Add(new OleDbParameter("?", ClassName.Text));
-				CmdName.Parameters.Add(new OleDbParameter("?", ReadMe.Text));
-				CmdName.ExecuteNonQuery();
+				OleDbCommand cmd = new OleDbCommand(strSql,Conn);
+				cmd.Parameters.Add(new OleDbParameter("?", ClassName.Text));
+				cmd.Parameters.Add(new OleDbParameter("?", ReadMe.Text));
+				cmd.ExecuteNonQuery();
 				Response.Write("<script>alert('栏目修改成功');</script>"); 
 				Response.Write("<script>history.go(-2);</script>");
 			}

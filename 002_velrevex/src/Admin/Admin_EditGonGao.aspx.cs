@@ -39,8 +39,8 @@ namespace velrevex.Admin
 			{
 				Conn.Open();
 				string strSql = "select ID,Title,GonGao,zuozhe,Addtime from GonGao where ID=" + CID;
-				OleDbCommand CmdName = new OleDbCommand(strSql,Conn);
-				OleDbDataReader rdr = CmdName.ExecuteReader();
+				OleDbCommand cmd = new OleDbCommand(strSql,Conn);
+				OleDbDataReader rdr = cmd.ExecuteReader();
 				if(rdr.Read())
 				{
 					Title.Text = rdr["Title"].ToString();
@@ -94,12 +94,12 @@ namespace velrevex.Admin
 				Conn.Open();
 				string strSql;
 				strSql = "Update  GonGao set Title=?,GonGao=?,zuozhe=?,Addtime=? where ID=" + CID ;
-				OleDbCommand CmdName = new OleDbCommand(strSql,Conn);
-				CmdName.Parameters.Add(new OleDbParameter("?", Title.Text));
-				CmdName.Parameters.Add(new OleDbParameter("?", Editor1.Text));
-				CmdName.Parameters.Add(new OleDbParameter("?", zuozhe.Text));
-				CmdName.Parameters.Add(new OleDbParameter("?", Addtime.Text));
-				CmdName.ExecuteNonQuery();
+				OleDbCommand cmd = new OleDbCommand(strSql,Conn);
+				cmd.Parameters.Add(new OleDbParameter("?", Title.Text));
+				cmd.Parameters.Add(new OleDbParameter("?", Editor1.Text));
+				cmd.Parameters.Add(new OleDbParameter("?", zuozhe.Text));
+				cmd.Parameters.Add(new OleDbParameter("?", Addtime.Text));
+				cmd.ExecuteNonQuery();
 				Response.Write("<script>alert('公告成功更新');</script>"); 
 			}
 			catch(Exception e1)
