@@ -163,7 +163,7 @@ CREATE TABLE linklei (
 
 CREATE TABLE link (
   linkid   INTEGER PRIMARY KEY AUTOINCREMENT,
-  id       INT NOT NULL DEFAULT 0,           -- linklei.id; read with (int) cast (Admin_EditLink.aspx.cs:78)
+  id       INT NOT NULL DEFAULT 0,           -- linklei.id; read with (int) cast (Admin_EditLink.aspx.cs:76)
   sitename TEXT,
   name     TEXT,                             -- copy of linklei.name
   dizhi    TEXT,                             -- site URL
